@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using MediaSlider;
 using Microsoft.Win32;
-using IWshRuntimeLibrary;
 using File = System.IO.File;
 using ListBox = System.Windows.Forms.ListBox;
 using System.Net.Sockets;

@@ -15,8 +15,6 @@ using System.Timers;
 using System.Security.Cryptography;
 using System.Drawing;
 using Microsoft.Win32;
-using FileAssociation;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Xml.Serialization;
 using XDMessaging;
 

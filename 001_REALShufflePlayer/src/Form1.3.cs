@@ -9,17 +9,16 @@ using ComponentOwl.BetterListView;
 using REAL_Shuffle_Player.Properties;
 using System.Linq;
 using Declarations.Players;
-using Declarations.Events;
 using Implementation;
 using Declarations.Media;
 using XDMessaging;
 using TagLib;
 using MediaSlider;
 using NetSerializer;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Resources;
 using Microsoft.WindowsAPICodePack.Taskbar;
 using System.Drawing.Imaging;
+using TextBox = System.Windows.Forms.TextBox;
 
 namespace REAL_Shuffle_Player
 {

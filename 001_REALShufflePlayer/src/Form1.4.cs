@@ -529,13 +529,13 @@ namespace REAL_Shuffle_Player
             // immediately.
             if (!playerOne.Mute)
             {
-                muteBox.Image = Image.FromFile(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\speaker-mute.png");
+                muteBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/speaker-mute.png");
                 Settings.Default.mute = false;
                 Settings.Default.Save();
             }
             else
             {
-                muteBox.Image = Image.FromFile(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\speaker.png");
+                muteBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/speaker.png");
                 Settings.Default.mute = true;
                 Settings.Default.Save();
             }
@@ -575,7 +575,7 @@ namespace REAL_Shuffle_Player
                         else
                         playerOne.Play();
                     }
-                    playBox.Image = Image.FromFile(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\button-pause.png");
+                    playBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-pause.png");
                     try
                     {
                         buttonPause.Icon = new Icon(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\button-pause.ico");
@@ -591,7 +591,7 @@ namespace REAL_Shuffle_Player
                 {
                     if (playerOne.IsPlaying)
                         playerOne.Pause();
-                    playBox.Image = Image.FromFile(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\button-play.png");
+                    playBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-play.png");
                     buttonPause.Icon = new Icon(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\button-play.ico");
                     buttonPause.Tooltip = Resources.Abspielen;
                     TaskbarManager.Instance.SetProgressState(TaskbarProgressBarState.Paused);
@@ -611,28 +611,28 @@ namespace REAL_Shuffle_Player
          
         private void addButton1_MouseLeave(object sender, EventArgs e)
         {
-            Image image = Image.FromFile(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\button-add.png");
+            Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-add.png");
             addBox.Image = image;
             coverMode(true);
         }
 
         private void trashBox2_MouseLeave(object sender, EventArgs e)
         {
-            Image image = Image.FromFile(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\bin.png");
+            Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/bin.png");
             clearBox.Image = image;
             coverMode(true);
         }
 
         private void previousBox5_MouseLeave(object sender, EventArgs e)
         {
-            Image image = Image.FromFile(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\button-begin.png");
+            Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-begin.png");
             previousBox.Image = image;
             coverMode(true);
         }
 
         private void nextBox4_MouseLeave(object sender, EventArgs e)
         {
-            Image image = Image.FromFile(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\button-end.png");
+            Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-end.png");
             nextBox.Image = image;
             coverMode(true);
         }
@@ -643,12 +643,12 @@ namespace REAL_Shuffle_Player
             // one.
             if (playerOne.IsPlaying)
             {
-                Image image = Image.FromFile(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\button-pause.png");
+                Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-pause.png");
                 playBox.Image = image;
             }
             else
             {
-                Image image = Image.FromFile(Application.StartupPath + @"\themes\" + Settings.Default.Theme + @"\button-play.png");
+                Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-play.png");
                 playBox.Image = image;
             }
             coverMode(true);

@@ -3,7 +3,6 @@ using ComponentOwl.BetterListView;
 using Declarations;
 using Declarations.Players;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
 using System;
 using System.Drawing;
 using System.IO;
@@ -13,7 +12,6 @@ using System.Security.Policy;
 using System.Windows.Forms;
 using XDMessaging;
 using REAL_Shuffle_Player;
-using Microsoft.WindowsAPICodePack.Dialogs.Controls;
 using System.Security.AccessControl;
 using System.Security.Cryptography;
 using TagLib;
@@ -36,7 +34,7 @@ namespace REAL_Shuffle_Player
         {
             // Loaded from disk on every hover. A missing file in the theme folder throws here. The
             // file stays locked for as long as the Image is in use.
-            Image nextBoxI = Image.FromFile(Application.StartupPath + "\\themes\\"+Properties.Settings.Default.Theme+"\\button-end.hover.png");
+            Image nextBoxI = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/button-end.hover.png");
             nextBox.Image = nextBoxI;
         }
 
@@ -45,38 +43,38 @@ namespace REAL_Shuffle_Player
             // While playing, a click pauses, so the pause hover image is shown instead of play.
             if (playerOne.IsPlaying)
             {
-                Image playBoxI_0 = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-pause.hover.png");
+                Image playBoxI_0 = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-pause.hover.png");
                 playBox.Image = playBoxI_0;
                 return;
             }
             
-            Image playBoxI_1 = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-play.hover.png");
+            Image playBoxI_1 = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-play.hover.png");
             playBox.Image = playBoxI_1;
         }
 
         void previousBox_MouseEnter(object sender, EventArgs e)
         {
-            Image prevBoxI = Image.FromFile(Application.StartupPath + "\\themes\\"+Properties.Settings.Default.Theme+"\\button-begin.hover.png");
+            Image prevBoxI = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/button-begin.hover.png");
             previousBox.Image = prevBoxI;
         }
 
         void clearBox_MouseEnter(object sender, EventArgs e)
         {
-            Image clearBoxI = Image.FromFile(Application.StartupPath + "\\themes\\"+Properties.Settings.Default.Theme+"\\bin.hover.png");
+            Image clearBoxI = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/bin.hover.png");
             clearBox.Image = clearBoxI;
             coverMode(false);
         }
 
         void addBox_MouseEnter(object sender, EventArgs e)
         {
-            Image adBoxI = Image.FromFile(Application.StartupPath + "\\themes\\"+Properties.Settings.Default.Theme+"\\button-add.hover.png");
+            Image adBoxI = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/button-add.hover.png");
             addBox.Image = adBoxI;
             coverMode(false);
         }
 
         void saveBox_MouseEnter(object sender, EventArgs e)
         {
-            Image saveBoxI = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\floppy-disk.hover.png");
+            Image saveBoxI = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/floppy-disk.hover.png");
             saveBox.Image = saveBoxI;
             coverMode(false);
         }
@@ -93,7 +91,7 @@ namespace REAL_Shuffle_Player
 
         void searchButton_MouseEnter(object sender, EventArgs e)
         {
-            Image sBI = Image.FromFile(Application.StartupPath + "\\themes\\" +Properties.Settings.Default.Theme+"\\search.hover.png");
+            Image sBI = Image.FromFile(Application.StartupPath + "/themes/" +Properties.Settings.Default.Theme+"/search.hover.png");
             searchButton.Image = sBI;
             coverMode(false);
         }
@@ -105,7 +103,7 @@ namespace REAL_Shuffle_Player
 
         void searchButton_MouseLeave(object sender, EventArgs e)
         {
-            Image sBI = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\search.png");
+            Image sBI = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/search.png");
             searchButton.Image = sBI;
             coverMode(true);
         }
@@ -122,18 +120,18 @@ namespace REAL_Shuffle_Player
         {
             if (Properties.Settings.Default.Theme != "black")
             {
-                heartBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + "red" + "\\heart.hover.png");
+                heartBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + "red" + "/heart.hover.png");
             }
             else
             {
-                heartBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + "black" + "\\heart.hover.png");
+                heartBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + "black" + "/heart.hover.png");
             }
             coverMode(false);
         }
 
         void heartBox_MouseLeave(object sender, EventArgs e)
         {
-            heartBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\heart.png");
+            heartBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/heart.png");
             coverMode(false);
         }
 
@@ -185,7 +183,7 @@ namespace REAL_Shuffle_Player
 
         void saveBox_MouseLeave(object sender, EventArgs e)
         {
-            Image saveBoxI = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\floppy-disk.png");
+            Image saveBoxI = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/floppy-disk.png");
             saveBox.Image = saveBoxI;
             coverMode(true);
         }
@@ -208,11 +206,11 @@ namespace REAL_Shuffle_Player
             Icon iconMusic;
 
             //PictureBox
-            addBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\"+s+"\\button-add.png");
-            clearBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\"+s+"\\bin.png");
-            previousBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\"+s+"\\button-begin.png");
-            searchButton.Image = Image.FromFile(Application.StartupPath + "\\themes\\"+s+"\\search.png");
-            heartBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + s + "\\heart.png");
+            addBox.Image = Image.FromFile(Application.StartupPath + "/themes/"+s+"/button-add.png");
+            clearBox.Image = Image.FromFile(Application.StartupPath + "/themes/"+s+"/bin.png");
+            previousBox.Image = Image.FromFile(Application.StartupPath + "/themes/"+s+"/button-begin.png");
+            searchButton.Image = Image.FromFile(Application.StartupPath + "/themes/"+s+"/search.png");
+            heartBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + s + "/heart.png");
 
             // Ico
             iconPlayI = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-play.ico");
@@ -221,14 +219,14 @@ namespace REAL_Shuffle_Player
             // The play button shows the action a click would take, so pause while playing.
             if (playerOne.IsPlaying)
             {
-                iconPause = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-pause.png");
+                iconPause = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-pause.png");
                 playBox.Image = iconPause;
                 buttonPause.Icon = iconPlayPause;
                 buttonPause.Tooltip = "Pause";
             }
             else
             {
-                iconPlay = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-play.png");
+                iconPlay = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-play.png");
                 playBox.Image = iconPlay;
                 buttonPause.Icon = iconPlayI;
                 buttonPause.Tooltip = Properties.Resources.Abspielen;
@@ -238,12 +236,12 @@ namespace REAL_Shuffle_Player
             // "Aus" text while it is on.
             if (!Properties.Settings.Default.ishuffle)
             {
-                lightBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\light-bulb.png");
+                lightBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/light-bulb.png");
                 toolTip1.SetToolTip(lightBox, Properties.Resources._An_Intelligenter_Shuffle_Kein);
             }
             else
             {
-                lightBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\light-bulb.hover.png");
+                lightBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/light-bulb.hover.png");
                 toolTip1.SetToolTip(lightBox, Properties.Resources._Aus_Intelligenter_Shuffle_Kei);
             }
 
@@ -251,30 +249,30 @@ namespace REAL_Shuffle_Player
             // bulb is shown only while shuffle is on.
             if (Properties.Settings.Default.shuffle)
             {
-                shuffleBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-shuffle.hover.png");
+                shuffleBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-shuffle.hover.png");
                 toolTip1.SetToolTip(shuffleBox, Properties.Resources._An_Shuffle_Spielt_die_Lieder_);
                 lightBox.Visible = true;
             }
             else
             {
-                shuffleBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-shuffle.png");
+                shuffleBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-shuffle.png");
                 toolTip1.SetToolTip(shuffleBox, Properties.Resources._Aus_Shuffle_Spielt_die_Lieder);
                 lightBox.Visible = false;
             }
 
-            nextBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\"+s+"\\button-end.png");
+            nextBox.Image = Image.FromFile(Application.StartupPath + "/themes/"+s+"/button-end.png");
             
             
-            saveBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\"+s+"\\floppy-disk.png");
+            saveBox.Image = Image.FromFile(Application.StartupPath + "/themes/"+s+"/floppy-disk.png");
             
             // A volume of 0 shows the muted speaker even when mute itself is off.
             if (Properties.Settings.Default.mute || Properties.Settings.Default.volume==0)
             {
-                muteBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + s + "\\speaker-mute.png");
+                muteBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + s + "/speaker-mute.png");
             }
             else
             {
-                muteBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + s + "\\speaker.png");
+                muteBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + s + "/speaker.png");
             }
             
 

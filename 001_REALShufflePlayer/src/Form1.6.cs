@@ -12,17 +12,14 @@ using System.Linq;
 using System.ComponentModel;
 using Declarations;
 using Declarations.Players;
-using Declarations.Events;
 using Implementation;
 using MediaSlider;
 using Declarations.Media;
 using Timer = System.Windows.Forms.Timer;
 using System.Diagnostics;
 using ComponentOwl.BetterListView;
-using System.Net.Sockets.UDP;
 using System.Runtime.Serialization.Formatters.Binary;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using SimpleHelpers;
 using Microsoft.WindowsAPICodePack.Taskbar;
 using BrendanGrant.Helpers.FileAssociation;
 using TagLib;
@@ -181,12 +178,12 @@ namespace REAL_Shuffle_Player
         {
             if (playerOne.Volume == 0 || playerOne.Mute)
             {
-                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"\themes\" + Properties.Settings.Default.Theme + @"\speaker-mute.hover.png");
+                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker-mute.hover.png");
                 muteBox.Image = image2;
             }
             else
             {
-                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"\themes\" + Properties.Settings.Default.Theme + @"\speaker.hover.png");
+                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker.hover.png");
                 muteBox.Image = image2;
             }
             mediaSlider1.Visible = false;
@@ -208,12 +205,12 @@ namespace REAL_Shuffle_Player
         {
             if (playerOne.Volume == 0 || playerOne.Mute)
             {
-                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"\themes\" + Properties.Settings.Default.Theme + @"\speaker-mute.png");
+                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker-mute.png");
                 muteBox.Image = image2;
             }
             else
             {
-                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"\themes\" + Properties.Settings.Default.Theme + @"\speaker.png");
+                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker.png");
                 muteBox.Image = image2;
             }
             mediaSlider1.Visible = true;

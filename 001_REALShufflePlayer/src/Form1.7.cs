@@ -45,7 +45,7 @@ namespace REAL_Shuffle_Player
 
             if (Settings.Default.ishuffle == false)
             {
-                lightBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + Settings.Default.Theme + "\\light-bulb.hover.png");
+                lightBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Settings.Default.Theme + "/light-bulb.hover.png");
                 int songGes = listBox2.Items.Count + listBox1.Items.Count;
                 // Shows played over total, so 3 set aside out of 10 songs reads 3/10.
                 toolTip1.SetToolTip(lightBox, Resources._An_Intelligenter_Shuffle_Kein0 + listBox2.Items.Count
@@ -114,7 +114,7 @@ namespace REAL_Shuffle_Player
             }
             else
             {
-                lightBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + Settings.Default.Theme + "\\light-bulb.png");
+                lightBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Settings.Default.Theme + "/light-bulb.png");
                 toolTip1.SetToolTip(lightBox, Resources._Aus_Intelligenter_Shuffle_Kei);
                 if (comboBox1.SelectedIndex == 0)
                 {
@@ -207,7 +207,7 @@ namespace REAL_Shuffle_Player
 
             if (Settings.Default.shuffle == false)
             {
-                shuffleBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + Settings.Default.Theme + "\\button-shuffle.hover.png");
+                shuffleBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Settings.Default.Theme + "/button-shuffle.hover.png");
                 // previousItems is cleared on every switch, on and off.
                 previousItems.Clear();
                 toolTip1.SetToolTip(shuffleBox, Resources._An_Shuffle_Spielt_die_Lieder_);
@@ -279,7 +279,7 @@ namespace REAL_Shuffle_Player
             }
             else
             {
-                shuffleBox.Image = Image.FromFile(Application.StartupPath + "\\themes\\" + Settings.Default.Theme + "\\button-shuffle.png");
+                shuffleBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Settings.Default.Theme + "/button-shuffle.png");
                 previousItems.Clear();
                 toolTip1.SetToolTip(shuffleBox, Resources._Aus_Shuffle_Spielt_die_Lieder);
                 // Hiding the button leaves ishuffle as it is. The played songs are merged back

@@ -8,9 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using ComponentOwl.BetterListView;
 using Declarations.Media;
-using Declarations.Metadata;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
 using Implementation;
 using Microsoft.WindowsAPICodePack.Taskbar;
 using Timer = System.Windows.Forms.Timer;
@@ -20,18 +18,6 @@ namespace REAL_Shuffle_Player
 {
 	public partial class Form1 : Form
 	{
-		private Image cover = null;
-		private BetterListView listBox1;
-		private ToolStripMenuItem einstellungenToolStripMenuItem;
-		private BetterListView listBox2;
-		private Panel panel1;
-		private PictureBox specialCover;
-		private ToolStripMenuItem englishToolStripMenuItem;
-		private ToolStripMenuItem deutschToolStripMenuItem;
-		private ToolStripMenuItem überToolStripMenuItem;
-		private ToolStripMenuItem smoothTransitionToolStripMenuItem;
-		private ToolStripComboBox transDurationToolStripComboBox1;
-		private bool focus;
 		/// <summary>
 		/// Column 2 and column 4 have fixed widths. Columns 0, 1, 3 and 5 share what is left by
 		/// fixed fractions. Columns 3, 4 and 5 are set to 0 when hideAlbum, hideBitrate and
