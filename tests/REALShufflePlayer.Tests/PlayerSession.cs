@@ -229,6 +229,12 @@ namespace REALShufflePlayer.Tests
             Do(() => Call(handler, Form, EventArgs.Empty));
         }
 
+        /// <summary>Raises a handler that opens a modal dialog, without waiting for it.</summary>
+        public void Open(string handler)
+        {
+            Post(() => Call(handler, Form, EventArgs.Empty));
+        }
+
         /// <summary>Waits for a dialog window of that caption and clicks the named button in it.</summary>
         public void Click(string caption, string button)
         {
@@ -279,7 +285,6 @@ namespace REALShufflePlayer.Tests
             Do(() =>
             {
                 TreeNodeCollection nodes = tree.Nodes;
-                TreeNode node = null;
                 for (bool deeper = true; deeper;)
                 {
                     deeper = false;
@@ -291,10 +296,9 @@ namespace REALShufflePlayer.Tests
                             tree.SelectedNode = n;
                             return;
                         }
-                        if (tag.EndsWith("://") || tag == "/" || folder.StartsWith(tag.TrimEnd('/') + "/"))
+                        if (tag == "Desktop://" || tag == "MyComputer://" || tag == "/" || folder.StartsWith(tag + "/"))
                         {
                             n.Expand();
-                            node = n;
                             nodes = n.Nodes;
                             deeper = true;
                             break;
@@ -308,6 +312,20 @@ namespace REALShufflePlayer.Tests
         static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));
+        }
+
+        /// <summary>Waits until the background worker has read the tags of every listed song.</summary>
+        public void WaitForTags()
+        {
+            Func<bool> done = () => Do(() => !Get<BackgroundWorker>("backgroundWorker1").IsBusy
+                && !Column("listBox1", 0).Concat(Column("listBox2", 0)).Contains("Loading...") && !Column("listBox1", 0).Concat(Column("listBox2", 0)).Contains("Lädt..."));
+            Wait(() => done() && !Sleep(300) && done());
+        }
+
+        static bool Sleep(int milliseconds)
+        {
+            Thread.Sleep(milliseconds);
+            return false;
         }
 
         /// <summary>The texts of a list's rows, column by column.</summary>

@@ -28,5 +28,46 @@ namespace REALShufflePlayer.Tests
                 Assert.Equal("Über", player.Do(() => player.Get<ToolStripMenuItem>("überToolStripMenuItem").Text));
             }
         }
+    
+        [Fact]
+        public void FilesAndFoldersGivenAsArgumentsAreAddedAndPlayed()
+        {
+            string music = TestEnvironment.Songs("a.flac", "b.flac");
+            Directory.CreateDirectory(Path.Combine(music, "more"));
+            File.Move(Path.Combine(music, "b.flac"), Path.Combine(music, "more", "b.flac"));
+            TestEnvironment.InAgent(GetType(), nameof(StartWithArguments), Path.Combine(music, "a.flac"), Path.Combine(music, "more"));
+        }
+
+        public static void StartWithArguments()
+        {
+            using (var player = new Player(s => s["selectedPlaylist"] = "Favorites"))
+            {
+                player.WaitForTags();
+                Assert.Equal(0, player.Do(() => player.Get<ComboBox>("comboBox1").SelectedIndex));
+                Assert.Equal(new[] { "Alpha", "Beta" }, player.Column("listBox1", 0).OrderBy(t => t));
+                Assert.NotNull(player.Playing);
+            }
+        }
+
+        [Fact]
+        public void TheSettingsOfTheLastSessionComeBack()
+        {
+            TestEnvironment.InAgent(GetType(), nameof(Restart));
+        }
+
+        public static void Restart()
+        {
+            using (var player = new Player(s => s["searchIndices"] = "0,x"))
+            {
+                // A search setting that does not parse falls back to title and artist.
+                Assert.Equal(new[] { 0, 1 }, (int[])player.Do(() => player.Call("searchIndices")));
+                player.Do(() => player.Get<ComboBox>("comboBox1").SelectedIndex = 1);
+            }
+            Assert.Equal("Favorites", Player.Settings["selectedPlaylist"]);
+            using (var player = new Player())
+            {
+                Assert.Equal("Favorites", player.Do(() => player.Get<ComboBox>("comboBox1").SelectedItem));
+            }
+        }
     }
 }
