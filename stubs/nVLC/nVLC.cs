@@ -132,10 +132,16 @@ namespace Implementation
             }
 
             // libvlc keeps a seek made while the media is still opening, but reports 0 until
-            // playback has begun (also when paused before that).
+            // playback has begun (also when paused before that); a song that ended is at its end.
             public float Position
             {
-                get { float p = mp.Position; return p <= 0 && asked >= 0 ? asked : p; }
+                get
+                {
+                    if (mp.State == VLCState.Ended)
+                        return 1f;
+                    float p = mp.Position;
+                    return p <= 0 && asked >= 0 ? asked : p;
+                }
                 set { asked = value; mp.Position = value; }
             }
 

@@ -60,6 +60,21 @@ namespace REALShufflePlayer.Tests
             Song("long.flac", 30, "Long", "Lena", "Third", false);
         }
 
+        /// <summary>A stand-in web server of this agent's own, whose requests are logged.</summary>
+        public static System.Text.StringBuilder OwnServer()
+        {
+            var log = new System.Text.StringBuilder();
+            int port = FreePort();
+            Process own = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Repo, "stubs/server/server.py") + "\" " + port + " \"" + Server + "\"") { UseShellExecute = false, RedirectStandardError = true });
+            own.ErrorDataReceived += (sender, e) => { lock (log) log.AppendLine(e.Data); };
+            own.BeginErrorReadLine();
+            AppDomain.CurrentDomain.ProcessExit += delegate { try { own.Kill(); } catch (Exception) { } };
+            for (int i = 0; i < 50 && !Listening(port); i++)
+                Thread.Sleep(100);
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+            return log;
+        }
+
         /// <summary>
         /// Runs a test body (a public static method of a test class) in an agent process and
         /// fails with its output when the body fails.
@@ -183,10 +198,10 @@ namespace REALShufflePlayer.Tests
             Wait(() => Do(() => Get<ComboBox>("comboBox1").Items.Count > 0));
         }
 
-        public static void Wait(Func<bool> condition, int seconds = 20)
+        public static void Wait(Func<bool> condition, int seconds = 20, [CallerFilePath] string file = "", [CallerLineNumber] int line = 0)
         {
             for (DateTime end = DateTime.Now.AddSeconds(seconds); !condition(); Thread.Sleep(50))
-                Assert.True(DateTime.Now < end, "timed out waiting" + (failure != null ? ": " + failure : ""));
+                Assert.True(DateTime.Now < end, "timed out waiting at " + Path.GetFileName(file) + ":" + line + (failure != null ? ": " + failure : ""));
         }
 
         /// <summary>Runs on the UI thread and waits for the result.</summary>
@@ -312,6 +327,35 @@ namespace REALShufflePlayer.Tests
         static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));
+        }
+
+        /// <summary>Adds songs of a folder as the playlist channel does, and waits for their tags.</summary>
+        public void Add(string folder, params string[] names)
+        {
+            Do(() => Call("listener_MessageReceived", null, new XDMessaging.XDMessageEventArgs(new XDMessaging.Entities.DataGram("HIGchannel", string.Join(",", names.Select(n => Path.Combine(folder, n)))))));
+            WaitForTags();
+        }
+
+        /// <summary>Right-clicks a row of a list (selecting only that row) and clicks the menu item whose text starts so.</summary>
+        public void ContextMenu(string list, int row, string item)
+        {
+            Do(() =>
+            {
+                ListView view = Get<ComponentOwl.BetterListView.BetterListView>(list);
+                foreach (ListViewItem i in view.Items)
+                    i.Selected = i.Index == row;
+                System.Drawing.Rectangle bounds = view.Items[row].Bounds;
+                Call("listBox_MouseUp", view, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 5, bounds.Y + bounds.Height / 2, 0));
+            });
+            ContextMenuStrip menu = Do(() => Get<ContextMenuStrip>("menu"));
+            ToolStripItem target = Do(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text.StartsWith(item)));
+            // What a mouse click on the item does: the menu reports the clicked item, then closes.
+            Post(() =>
+            {
+                typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(target) });
+                menu.Close();
+            });
+            Wait(() => Do(() => !menu.Visible));
         }
 
         /// <summary>Waits until the background worker has read the tags of every listed song.</summary>
