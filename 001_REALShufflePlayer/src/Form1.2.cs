@@ -461,6 +461,7 @@ namespace REAL_Shuffle_Player
                 {
                     focus = false;
                     dialog.Show();
+                    dialog.FormClosing -= new FormClosingEventHandler(dialog_FormClosing);
                     dialog.FormClosing += new FormClosingEventHandler(dialog_FormClosing);
                     if (comboBox1.SelectedIndex != 0)
                     {
@@ -672,14 +673,14 @@ namespace REAL_Shuffle_Player
         #region Raise-Methods | Private
         /// <summary>
         /// Turns a folder path into a single file name for the .rsp files. For example,
-        /// "C:\Music\Rock" becomes "C=§Music§Rock". loadDirectory and removeFolderPlaylistTD_Click
+        /// "C:\Music\Rock" becomes "C=§Music§Rock" (and "/music/rock" "§music§rock"). loadDirectory and removeFolderPlaylistTD_Click
         /// must build names the same way.
         /// </summary>
         private string pathtosave(string path)
         {
             string returnString = path;
             returnString = path.Replace(":", "=");
-            returnString = returnString.Replace("\\", "§");
+            returnString = returnString.Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "§");
             return returnString;
         }
         private void ordnerPlaylistToolStripMenuItem_Click(object sender, EventArgs e)

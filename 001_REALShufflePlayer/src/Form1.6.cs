@@ -519,6 +519,7 @@ namespace REAL_Shuffle_Player
                             focus = false;
                             dialog.Show();
                             dialog.textBox1.Text = Properties.Resources.Neue_Playlist;
+                            dialog.FormClosing -= new FormClosingEventHandler(dialog_FormClosing);
                             dialog.FormClosing += new FormClosingEventHandler(dialog_FormClosing);
                             listChanged = false;
                         }
@@ -612,9 +613,9 @@ namespace REAL_Shuffle_Player
                                     // becomes "Rock".
                                     string file = fi.Name.Remove(fi.Name.Length - 13);
                                     // Folder playlists store their path with "=" for ":" and "§"
-                                    // for "\", so "C=§Music" is shown as "C:\Music".
+                                    // for the folder separator, so "C=§Music" is shown as "C:\Music".
                                     file = file.Replace("=", ":");
-                                    file = file.Replace("§", @"\");
+                                    file = file.Replace("§", System.IO.Path.DirectorySeparatorChar.ToString());
                                     comboBox1.Items.Add(file);
                                 }
                                 else

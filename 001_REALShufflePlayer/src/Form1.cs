@@ -564,6 +564,7 @@ namespace REAL_Shuffle_Player
             focus = false;
             dialog.Show();
             dialog.textBox1.Text = Properties.Resources.Neue_Playlist;
+            dialog.FormClosing -= new FormClosingEventHandler(dialog_FormClosing);
             dialog.FormClosing += new FormClosingEventHandler(dialog_FormClosing);
             dialogclosed = true;
             e.Cancel = true;
