@@ -112,6 +112,7 @@ namespace XDMessaging
             readonly SynchronizationContext owner = SynchronizationContext.Current;
             readonly System.Collections.Generic.List<string> channels = new System.Collections.Generic.List<string>();
             readonly Timer poll;
+            bool closed;
 
             public event XDMessaging.Entities.Listeners.XDMessageHandler MessageReceived;
 
@@ -120,8 +121,12 @@ namespace XDMessaging
                 poll = new Timer(Poll, null, 100, 100);
                 AppDomain.CurrentDomain.ProcessExit += delegate
                 {
-                    foreach (string channel in channels.ToArray())
-                        try { Directory.Delete(Path.Combine(ChannelFolder(channel), id), true); } catch (Exception) { }
+                    lock (poll)
+                    {
+                        closed = true;
+                        foreach (string channel in channels.ToArray())
+                            try { Directory.Delete(Path.Combine(ChannelFolder(channel), id), true); } catch (Exception) { }
+                    }
                 };
             }
 
@@ -136,7 +141,7 @@ namespace XDMessaging
             {
                 if (!Monitor.TryEnter(poll))
                     return;
-                try { Deliver(); } finally { Monitor.Exit(poll); }
+                try { if (!closed) Deliver(); } finally { Monitor.Exit(poll); }
             }
 
             void Deliver()

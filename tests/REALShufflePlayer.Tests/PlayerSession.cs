@@ -79,7 +79,7 @@ namespace REALShufflePlayer.Tests
         /// Runs a test body (a public static method of a test class) in an agent process and
         /// fails with its output when the body fails.
         /// </summary>
-        public static void InAgent(Type type, string body, params string[] arguments)
+        public static string InAgent(Type type, string body, params string[] arguments)
         {
             var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestAgent.exe") + "\" " + string.Join(" ", arguments.Select(a => "\"" + a + "\"")))
             {
@@ -97,6 +97,8 @@ namespace REALShufflePlayer.Tests
                 string output = agent.StandardOutput.ReadToEnd();
                 Assert.True(agent.WaitForExit(180000), "the agent did not end");
                 Assert.True(agent.ExitCode == 0, output + errors);
+                // The agent's program data folder, for checks after it has ended.
+                return Path.Combine(Root, "run-" + agent.Id, "config", "REAL Shuffle Player");
             }
         }
 

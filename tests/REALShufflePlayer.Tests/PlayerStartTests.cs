@@ -32,10 +32,11 @@ namespace REALShufflePlayer.Tests
         [Fact]
         public void FilesAndFoldersGivenAsArgumentsAreAddedAndPlayed()
         {
-            string music = TestEnvironment.Songs("a.flac", "b.flac");
+            string music = TestEnvironment.Songs("a.flac", "b.flac", "c.flac");
             Directory.CreateDirectory(Path.Combine(music, "more"));
             File.Move(Path.Combine(music, "b.flac"), Path.Combine(music, "more", "b.flac"));
-            TestEnvironment.InAgent(GetType(), nameof(StartWithArguments), Path.Combine(music, "a.flac"), Path.Combine(music, "more"));
+            File.WriteAllText(Path.Combine(music, "list.m3u"), "c.flac\n");
+            TestEnvironment.InAgent(GetType(), nameof(StartWithArguments), Path.Combine(music, "a.flac"), Path.Combine(music, "more"), Path.Combine(music, "list.m3u"));
         }
 
         public static void StartWithArguments()
@@ -44,7 +45,7 @@ namespace REALShufflePlayer.Tests
             {
                 player.WaitForTags();
                 Assert.Equal(0, player.Do(() => player.Get<ComboBox>("comboBox1").SelectedIndex));
-                Assert.Equal(new[] { "Alpha", "Beta" }, player.Column("listBox1", 0).OrderBy(t => t));
+                Assert.Equal(new[] { "Alpha", "Beta", "c.flac" }, player.Column("listBox1", 0).OrderBy(t => t));
                 Assert.NotNull(player.Playing);
             }
         }

@@ -43,7 +43,7 @@ namespace REALShufflePlayer.Tests
                 player.Raise("nextBox4_Click");
                 player.Raise("nextBox4_Click");
                 Assert.Equal(3, player.Column("listBox1", 5).Length);
-                Assert.False(player.Do(() => player.Get<BetterListView>("listBox2").Visible));
+                Assert.Empty(player.Column("listBox2", 5));
             }
         }
 
