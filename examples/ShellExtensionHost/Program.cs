@@ -15,7 +15,7 @@ namespace ShellExtensionHost
         [STAThread]
         private static int Main(string[] args)
         {
-            Console.OutputEncoding = System.Text.Encoding.UTF8;
+            Console.OutputEncoding = new System.Text.UTF8Encoding(false);
             string here = Path.GetDirectoryName(typeof(Program).Assembly.Location);
             string playerFolder = Path.GetFullPath(Path.Combine(here, "../../../../001_REALShufflePlayer/src/bin/Debug")) + Path.DirectorySeparatorChar;
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\GALNOREL Company AG\REAL Shuffle Player", "Path", playerFolder);

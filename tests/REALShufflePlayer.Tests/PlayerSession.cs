@@ -149,12 +149,12 @@ namespace REALShufflePlayer.Tests
         }
 
         /// <summary>Runs a program of the repository with Mono, as the README's start commands do.</summary>
-        public static Process Start(string program, string arguments)
+        public static Process Start(string program, string arguments, bool output = true)
         {
             var info = new ProcessStartInfo("mono", "\"" + Path.Combine(Repo, program) + "\" " + arguments)
             {
                 UseShellExecute = false,
-                RedirectStandardOutput = true
+                RedirectStandardOutput = output
             };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             return Process.Start(info);
