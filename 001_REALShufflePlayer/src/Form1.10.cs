@@ -65,9 +65,9 @@ namespace REAL_Shuffle_Player
             string instrutionText = "Ein Update für den REAL Shuffle Player ist verfügbar";
             string text = "Changelog und Version nicht verfügbar";
             string footerText = "Mit klichen auf OK werden Sie auf die Webpräsenz der Fabrikam Software geleitet, wo Sie dann die aktuellste Version herunterladen können.";
-            // The UI language is detected from the help menu caption. "Über" means German, and
+            // The UI language is detected from the About item's caption. "Über" means German, and
             // anything else takes the English texts and links.
-            if (hilfeToolStripMenuItem.Text == "Über")
+            if (überToolStripMenuItem.Text == "Über")
             {
                 try
                 {
@@ -109,13 +109,15 @@ namespace REAL_Shuffle_Player
             TaskDialogResult result = td.Show();
             if (result == TaskDialogResult.Ok)
             {
-                if (hilfeToolStripMenuItem.Text == "Über")
+                if (überToolStripMenuItem.Text == "Über")
                 {
-                    Process.Start("http://fabrikam.example/");
+                    try { Process.Start("http://fabrikam.example/"); }
+                    catch (System.ComponentModel.Win32Exception) { Process.Start("iexplore", "http://fabrikam.example/"); }
                 }
                 else
                 {
-                    Process.Start("http://fabrikam.example/en");
+                    try { Process.Start("http://fabrikam.example/en"); }
+                    catch (System.ComponentModel.Win32Exception) { Process.Start("iexplore", "http://fabrikam.example/en"); }
                 }
                 focus = true;
             }

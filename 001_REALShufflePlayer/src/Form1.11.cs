@@ -214,7 +214,8 @@ namespace REAL_Shuffle_Player
             dialog.InstructionText = Resources.Sie_werden_nun_auf_die_Firmenp;
             dialog.Text = Resources.Dort_können_Sie_ihren_Bug_in_d;
             dialog.Show();
-            Process.Start("http://feedback.example/");
+            try { Process.Start("http://feedback.example/"); }
+            catch (System.ComponentModel.Win32Exception) { Process.Start("iexplore", "http://feedback.example/"); }
             focus = true;
         }
 

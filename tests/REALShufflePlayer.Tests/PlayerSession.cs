@@ -25,7 +25,8 @@ namespace REALShufflePlayer.Tests
     {
         public static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
         public static readonly string Root = Environment.GetEnvironmentVariable("RSP_ROOT") ?? Path.Combine(Path.GetTempPath(), "rsp-tests-" + Process.GetCurrentProcess().Id);
-        public static readonly string Own = Path.Combine(Root, "run-" + Process.GetCurrentProcess().Id);
+        // The program a test restarts keeps the folders of the agent it replaces.
+        public static readonly string Own = Environment.GetEnvironmentVariable("RSP_OWN") ?? Path.Combine(Root, "run-" + Process.GetCurrentProcess().Id);
         public static readonly string AppData = Path.Combine(Own, "config", "REAL Shuffle Player");
         public static readonly string Server = Path.Combine(Root, "server");
         static readonly string songs = Path.Combine(Root, "songs");
@@ -33,6 +34,7 @@ namespace REALShufflePlayer.Tests
 
         static TestEnvironment()
         {
+            Environment.SetEnvironmentVariable("RSP_OWN", Own);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Own, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Own, "data"));
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Own, "registry"));
@@ -76,8 +78,8 @@ namespace REALShufflePlayer.Tests
         }
 
         /// <summary>
-        /// Runs a test body (a public static method of a test class) in an agent process and
-        /// fails with its output when the body fails.
+        /// Runs a test body (a public static method of a test class) in an agent process; fails
+        /// with the agent's output when the body fails, else returns that output.
         /// </summary>
         public static string InAgent(Type type, string body, params string[] arguments)
         {
@@ -88,6 +90,7 @@ namespace REALShufflePlayer.Tests
                 RedirectStandardError = true
             };
             info.EnvironmentVariables["RSP_TEST"] = type.Name + "." + body;
+            info.EnvironmentVariables.Remove("RSP_OWN");
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process agent = Process.Start(info))
             {
@@ -97,8 +100,7 @@ namespace REALShufflePlayer.Tests
                 string output = agent.StandardOutput.ReadToEnd();
                 Assert.True(agent.WaitForExit(180000), "the agent did not end");
                 Assert.True(agent.ExitCode == 0, output + errors);
-                // The agent's program data folder, for checks after it has ended.
-                return Path.Combine(Root, "run-" + agent.Id, "config", "REAL Shuffle Player");
+                return output;
             }
         }
 
@@ -172,6 +174,11 @@ namespace REALShufflePlayer.Tests
         readonly Thread ui;
         static Exception failure;
 
+        static Player()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(TestEnvironment).TypeHandle);
+        }
+
         public static ApplicationSettingsBase Settings
         {
             get { return (ApplicationSettingsBase)Program.GetType("REAL_Shuffle_Player.Properties.Settings").GetProperty("Default").GetValue(null); }
@@ -180,7 +187,6 @@ namespace REALShufflePlayer.Tests
         /// <summary>Lets the test change the settings, then starts the player.</summary>
         public Player(Action<ApplicationSettingsBase> settings = null)
         {
-            RuntimeHelpers.RunClassConstructor(typeof(TestEnvironment).TypeHandle);
             settings?.Invoke(Settings);
             // Skips the single-instance mutex for this start, as the language switch does.
             Settings["singleInstance"] = false;
@@ -393,6 +399,8 @@ namespace REALShufflePlayer.Tests
         /// <summary>Closes the window, answering "No" when it asks to save the playlist.</summary>
         public void Dispose()
         {
+            if (!ui.IsAlive || Form.IsDisposed || !Form.IsHandleCreated)
+                return;
             Do(() => Set("listChanged", false));
             Post(() => Form.Close());
             if (!ui.Join(10000))

@@ -104,7 +104,7 @@ namespace REALShufflePlayer.Tests
         [Fact]
         public void PlaylistsAreSwitchedSavedWithTheirResumePointAndDeleted()
         {
-            string data = TestEnvironment.InAgent(GetType(), nameof(Switch));
+            string data = TestEnvironment.InAgent(GetType(), nameof(Switch)).Split('\n')[0];
             // The window was closed with a changed temporary playlist and the prompt's answers
             // saved it under a name before the program ended.
             Assert.Equal(new[] { "Beta" }, Read(Path.Combine(data, "playlists", "Closing(playing).rsp")).Select(s => s.title));
@@ -112,6 +112,7 @@ namespace REALShufflePlayer.Tests
 
         public static void Switch()
         {
+            Console.WriteLine(TestEnvironment.AppData);
             string music = TestEnvironment.Songs("long.flac", "a.flac", "b.flac");
             using (var player = new Player(s => s["shuffle"] = false))
             {
