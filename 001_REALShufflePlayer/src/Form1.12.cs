@@ -12,7 +12,8 @@ namespace REAL_Shuffle_Player
     {
         /// <summary>
         /// Keys that work while the window has focus: Ctrl+F shows or hides the search box, and
-        /// Delete removes the selected songs from the playlist (not from the disk).
+        /// Delete removes the selected songs from the playlist (not from the disk) while the search
+        /// box is closed.
         /// </summary>
         private void initializeLocalHotkeys()
         {
@@ -27,7 +28,7 @@ namespace REAL_Shuffle_Player
                 searchButtonORHotkeyAction();
                 e.Handled = true;
             }
-            else if (e.KeyCode == Keys.Delete && !searchBox.Focused)
+            else if (e.KeyCode == Keys.Delete && !searchBox.Visible)
             {
                 deleteSelected(true, true, false);
                 listChanged = true;

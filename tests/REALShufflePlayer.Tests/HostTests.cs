@@ -18,13 +18,13 @@ namespace REALShufflePlayer.Tests
         const string Host = "examples/ShellExtensionHost/bin/Debug/ShellExtensionHost.exe";
 
         /// <summary>The command lines of the running player processes, argument by argument.</summary>
-        static string[][] Players()
+        internal static string[][] Players()
         {
             return Directory.GetDirectories("/proc").Select(p => { try { return File.ReadAllText(Path.Combine(p, "cmdline")).TrimEnd('\0').Split('\0'); } catch (Exception) { return new string[0]; } })
                 .Where(a => a.Length > 1 && a[1].EndsWith("REAL Shuffle Player.exe")).ToArray();
         }
 
-        static void StopPlayers()
+        internal static void StopPlayers()
         {
             foreach (Process process in Process.GetProcesses().Where(p => { try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("REAL Shuffle Player.exe"); } catch (Exception) { return false; } }))
                 process.Kill();
