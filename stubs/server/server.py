@@ -14,6 +14,8 @@ FILES = {("updates.example", "/REAL Shuffle Player/version.info"): "version.info
 
 
 class Handler(http.server.BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"
+
     def do_GET(self):
         url = urllib.parse.urlsplit(self.path)
         host = url.hostname or self.headers.get("Host", "").split(":")[0]

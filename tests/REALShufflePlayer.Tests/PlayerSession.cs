@@ -63,9 +63,8 @@ namespace REALShufflePlayer.Tests
         }
 
         /// <summary>A stand-in web server of this agent's own, whose requests are logged.</summary>
-        public static System.Text.StringBuilder OwnServer()
+        public static Process OwnServer(System.Text.StringBuilder log)
         {
-            var log = new System.Text.StringBuilder();
             int port = FreePort();
             Process own = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Repo, "stubs/server/server.py") + "\" " + port + " \"" + Server + "\"") { UseShellExecute = false, RedirectStandardError = true });
             own.ErrorDataReceived += (sender, e) => { lock (log) log.AppendLine(e.Data); };
@@ -74,7 +73,7 @@ namespace REALShufflePlayer.Tests
             for (int i = 0; i < 50 && !Listening(port); i++)
                 Thread.Sleep(100);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
-            return log;
+            return own;
         }
 
         /// <summary>

@@ -19,7 +19,8 @@ namespace REALShufflePlayer.Tests
 
         public static void SmartShuffle()
         {
-            StringBuilder requests = TestEnvironment.OwnServer();
+            var requests = new StringBuilder();
+            TestEnvironment.OwnServer(requests);
             string music = TestEnvironment.Songs("a.flac", "b.flac", "c.flac");
             using (var player = new Player())
             {
