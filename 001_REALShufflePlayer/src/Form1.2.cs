@@ -254,6 +254,7 @@ namespace REAL_Shuffle_Player
                 comboBox1.Visible = true;
                 searchBox.Visible = false;
                 normalansicht();
+                focus = true;
             }
         }
         private void searchButton_Click(object sender, EventArgs e)
@@ -332,6 +333,7 @@ namespace REAL_Shuffle_Player
         private void listBox3_ItemActivate(object sender, EventArgs e)
         {
             this.normalansicht();
+            focus = true;
             try
             {
                 // A result is mapped back to its original item by a prefix search on the path

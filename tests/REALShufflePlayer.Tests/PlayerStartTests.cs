@@ -62,6 +62,8 @@ namespace REALShufflePlayer.Tests
             {
                 // A search setting that does not parse falls back to title and artist.
                 Assert.Equal(new[] { 0, 1 }, (int[])player.Do(() => player.Call("searchIndices")));
+                // Folder playlists are stored under a file name made from the folder's path.
+                Assert.Equal("C=§Music§Rock", player.Do(() => player.Call("pathtosave", "C:" + Path.DirectorySeparatorChar + "Music" + Path.DirectorySeparatorChar + "Rock")));
                 player.Do(() => player.Get<ComboBox>("comboBox1").SelectedIndex = 1);
             }
             Assert.Equal("Favorites", Player.Settings["selectedPlaylist"]);

@@ -50,6 +50,9 @@ namespace REALShufflePlayer.Tests
                 player.Raise("searchButton_Click");
                 player.Raise("searchButton_Click");
                 Assert.True(player.Do(() => !player.Get<TextBox>("searchBox").Visible && player.Get<ComboBox>("comboBox1").Visible && player.Get<BetterListView>("listBox1").Visible));
+                // Back in the lists, the window's own dialogs open again.
+                player.Raise("saveBox6_Click");
+                Assert.True(player.Do(() => player.Get<REAL_Shuffle_Player.Dialog>("dialog").Visible));
             }
         }
     }
