@@ -18,16 +18,6 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 
         public string DisplayName { get; set; }
         public string ExtensionList { get; set; }
-
-        // "*.m3u, xspf" -> "*.m3u;*.xspf"
-        internal string Pattern
-        {
-            get
-            {
-                return string.Join(";", ExtensionList.Split(',', ';').Select(e => e.Trim())
-                    .Select(e => e.StartsWith("*") ? e : "*." + e.TrimStart('.')));
-            }
-        }
     }
 
     public class CommonOpenFileDialog
@@ -96,7 +86,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                 d.AddExtension = AlwaysAppendDefaultExtension;
                 d.FileName = DefaultFileName;
                 d.InitialDirectory = InitialDirectory;
-                d.Filter = string.Join("|", Filters.Select(f => f.DisplayName + " (" + f.Pattern + ")|" + f.Pattern));
+                d.Filter = string.Join("|", Filters.Select(f => f.DisplayName + "|" + f.ExtensionList));
                 if (d.ShowDialog() != DialogResult.OK)
                     return CommonFileDialogResult.Cancel;
                 FileName = d.FileName;

@@ -370,13 +370,14 @@ namespace REALShufflePlayer.Tests
         {
             Func<bool> done = () => Do(() => !Get<BackgroundWorker>("backgroundWorker1").IsBusy
                 && !Column("listBox1", 0).Concat(Column("listBox2", 0)).Contains("Loading...") && !Column("listBox1", 0).Concat(Column("listBox2", 0)).Contains("Lädt..."));
-            Wait(() => done() && !Sleep(300) && done());
-        }
-
-        static bool Sleep(int milliseconds)
-        {
-            Thread.Sleep(milliseconds);
-            return false;
+            // Done twice in a row, since the played list is read after the playing one.
+            Wait(() =>
+            {
+                if (!done())
+                    return false;
+                Thread.Sleep(300);
+                return done();
+            });
         }
 
         /// <summary>The texts of a list's rows, column by column.</summary>
