@@ -220,7 +220,7 @@ namespace REAL_Shuffle_Player
             // so the next search uses the new columns.
             Properties.Settings.Default.searchIndices = string.Join(",", searchList);
             Properties.Settings.Default.Save();
-            this.searchSettings = new BetterListViewSearchSettings(BetterListViewSearchMode.Substring, BetterListViewSearchOptions.UpdateSearchHighlight, searchList.ToArray());
+            this.searchSettings = new BetterListViewSearchSettings(BetterListViewSearchMode.Substring, BetterListViewSearchOptions.UpdateSearchHighlight | BetterListViewSearchOptions.IgnoreCase, searchList.ToArray());
         }
         private void delay_Elapsed(object sender, ElapsedEventArgs e)
         {

@@ -83,6 +83,11 @@ namespace REAL_Shuffle_Player
                 this.comboBox1.SelectedIndex = this.comboBox1.Items.IndexOf(selectedItem);
                 this.play(true);
             }
+            else
+            {
+                // Cancel drops a pending close, so a later close saves and asks again.
+                this.dialogclosed = false;
+            }
 
             //Focus on form1
 

@@ -103,9 +103,9 @@ namespace REAL_Shuffle_Player
                     if (gogogo)
                     {
                         Activate(a, listBox1, true,false);
-                        // Activate has just appended a again; this Remove drops one entry so that
-                        // repeated Previous presses keep stepping back.
-                        previousItems.Remove(a);
+                        // Activate has just appended a again; dropping the last two entries leaves
+                        // a last and the track left behind out, so repeated presses keep stepping back.
+                        previousItems.RemoveRange(previousItems.Count - 2, 2);
                     }
                 }
                 else
@@ -529,13 +529,13 @@ namespace REAL_Shuffle_Player
             // immediately.
             if (!playerOne.Mute)
             {
-                muteBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/speaker-mute.png");
+                muteBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/speaker.png");
                 Settings.Default.mute = false;
                 Settings.Default.Save();
             }
             else
             {
-                muteBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/speaker.png");
+                muteBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/speaker-mute.png");
                 Settings.Default.mute = true;
                 Settings.Default.Save();
             }

@@ -421,7 +421,7 @@ namespace REAL_Shuffle_Player
             // returned instead. Callers then treat it as no cover.
             try
             {
-                bmPhoto = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                bmPhoto = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             }
             catch (Exception)
             {
@@ -806,8 +806,8 @@ namespace REAL_Shuffle_Player
                     Properties.Settings.Default.dynIcon = true;
                     Properties.Settings.Default.Save();
                     iconFürDateitypAssoziationDynamischJeNachThemeÄndernToolStripMenuItem.Checked = true;
-                    focus = true;
                 }
+                focus = true;
             }
         }
     }

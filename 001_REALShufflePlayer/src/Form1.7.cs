@@ -504,6 +504,7 @@ namespace REAL_Shuffle_Player
             // focus is false while the add dialog is open.
             this.focus = false;
             this.td7.Show();
+            this.focus = true;
         }
 
         private void addFolder_Click(object sender, EventArgs e)
@@ -574,7 +575,6 @@ namespace REAL_Shuffle_Player
                     FileInfo file = new FileInfo(sDirList);
                     this.listChanged = true;
                     this.ProcessFile(file);
-                    this.focus = true;
                 }
                 // Same batch step as for files: add all of adder at once, then clear it.
                 this.listBox1.BeginUpdate();
@@ -584,6 +584,7 @@ namespace REAL_Shuffle_Player
                 play(true);
                 createFullCollection(true);
             }
+            this.focus = true;
         }
     }
 } //end namespace

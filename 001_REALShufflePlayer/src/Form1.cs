@@ -496,9 +496,9 @@ namespace REAL_Shuffle_Player
 
     void Form1_FormClosing(object sender, FormClosingEventArgs e)
     {
-      // dialogclosed is set when closing was cancelled to ask for a playlist name. A later close
-      // then skips this whole block: no second unregister, no second settings save, no second
-      // prompt.
+      // dialogclosed is set while the name dialog opened by a close is showing; its Cancel clears
+      // it. A close in the meantime skips this whole block: no second unregister, no second
+      // settings save, no second prompt.
       if (!dialogclosed)
       {
         NativeMethods.UnregisterHotKey(this.Handle, 1);

@@ -96,6 +96,7 @@ namespace REALShufflePlayer.Tests
 
                 player.Raise("überToolStripMenuItem_Click");
                 Assert.Single(player.Do(() => Application.OpenForms.OfType<REAL_Shuffle_Player.About>().Where(f => f.Visible).ToArray()));
+                Assert.Matches("^Version [0-9.]+$", player.Do(() => Application.OpenForms.OfType<REAL_Shuffle_Player.About>().Single().Controls.Find("versionLabel", true)[0].Text));
                 Assert.False(player.Get<bool>("focus"));
                 player.Click("REAL Shuffle Player", "OK");
                 Player.Wait(() => player.Get<bool>("focus"));

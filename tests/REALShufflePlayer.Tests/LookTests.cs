@@ -66,7 +66,19 @@ namespace REALShufflePlayer.Tests
                 Assert.NotNull(player.Do(() => player.Get<Panel>("panel1").BackgroundImage));
                 Assert.False(player.Do(() => player.Get<BetterListView>("listBox1").Visible));
                 player.Do(() => { player.Form.Size = new Size(1200, 700); player.Raise("Form1_ResizeEnd"); });
-                Assert.True(player.Do(() => player.Get<PictureBox>("specialCover").Visible && player.Get<PictureBox>("specialCover").Image != null));
+                Assert.True(player.Do(() => player.Get<PictureBox>("specialCover").Visible));
+                // What the picture box paints on the screen is read back: the cover's middle shows the cover's colour.
+                Func<Bitmap> paint = () =>
+                {
+                    var box = player.Get<PictureBox>("specialCover");
+                    box.Refresh();
+                    var bitmap = new Bitmap(box.Width, box.Height);
+                    using (var graphics = Graphics.FromImage(bitmap))
+                        graphics.CopyFromScreen(box.PointToScreen(Point.Empty), Point.Empty, box.Size);
+                    return bitmap;
+                };
+                using (var painted = player.Do(paint))
+                    Assert.Equal(Color.Orange.ToArgb(), painted.GetPixel(painted.Width / 2, painted.Height / 2).ToArgb());
                 Assert.True(player.Do(() => player.Get<BetterListView>("listBox1").Visible && player.Get<BetterListView>("listBox1").Width == player.Get<Panel>("panel1").Width / 2));
 
                 player.Do(() => player.Get<ToolStripMenuItem>("albumbildDeaktivierenToolStripMenuItem").PerformClick());

@@ -14,6 +14,7 @@ namespace REALShufflePlayer.Tests
         public void SongsArePlayedPausedSkippedSeekedAndAdvanced()
         {
             TestEnvironment.InAgent(GetType(), nameof(Playback));
+            TestEnvironment.InAgent(GetType(), nameof(ShuffledPrevious));
         }
 
         public static void Playback()
@@ -56,6 +57,27 @@ namespace REALShufflePlayer.Tests
                 player.Raise("nextBox4_Click");
                 Assert.Equal(Path.Combine(music, "a.flac"), player.Playing);
                 Assert.Equal(new[] { "Alpha", "Beta" }, player.Column("listBox1", 0));
+            }
+        }
+
+        // With shuffle on and smart shuffle off, Previous steps back through the songs played.
+        public static void ShuffledPrevious()
+        {
+            string music = TestEnvironment.Songs("a.flac", "b.flac", "c.flac");
+            using (var player = new Player(s => { s["shuffle"] = true; s["ishuffle"] = false; }))
+            {
+                player.Add(music, "a.flac", "b.flac", "c.flac");
+                string[] paths = player.Column("listBox1", 5);
+                foreach (int row in new[] { 0, 1, 2, 1 })
+                {
+                    player.Do(() => { foreach (ListViewItem item in ((ListView)player.Get<BetterListView>("listBox1")).Items) item.Selected = item.Index == row; });
+                    player.Raise("listBox1_ItemActivate");
+                }
+                foreach (int row in new[] { 2, 1, 0 })
+                {
+                    player.Raise("previousBox5_Click");
+                    Assert.Equal(paths[row], player.Playing);
+                }
             }
         }
 

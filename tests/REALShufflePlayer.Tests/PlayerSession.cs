@@ -52,6 +52,8 @@ namespace REALShufflePlayer.Tests
             server.ErrorDataReceived += delegate { };
             server.BeginErrorReadLine();
             AppDomain.CurrentDomain.ProcessExit += delegate { try { server.Kill(); } catch (Exception) { } };
+            // The test host runs the tests in an AppDomain of their own and unloads it at the end.
+            AppDomain.CurrentDomain.DomainUnload += delegate { try { server.Kill(); } catch (Exception) { } };
             for (int i = 0; i < 50 && !Listening(port); i++)
                 Thread.Sleep(100);
 
@@ -132,6 +134,8 @@ namespace REALShufflePlayer.Tests
                 using (var bitmap = new System.Drawing.Bitmap(64, 64))
                 using (var png = new MemoryStream())
                 {
+                    using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                        graphics.Clear(System.Drawing.Color.Orange);
                     bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
                     file.Tag.Pictures = new TagLib.IPicture[] { new TagLib.Picture(new TagLib.ByteVector(png.ToArray())) };
                 }
@@ -343,7 +347,7 @@ namespace REALShufflePlayer.Tests
             WaitForTags();
         }
 
-        /// <summary>Right-clicks a row of a list (selecting only that row) and clicks the menu item whose text starts so.</summary>
+        /// <summary>Right-clicks a row of a list (selecting only that row; a row past the last one is the empty space below) and clicks the menu item whose text starts so.</summary>
         public void ContextMenu(string list, int row, string item)
         {
             Do(() =>
@@ -351,7 +355,7 @@ namespace REALShufflePlayer.Tests
                 ListView view = Get<ComponentOwl.BetterListView.BetterListView>(list);
                 foreach (ListViewItem i in view.Items)
                     i.Selected = i.Index == row;
-                System.Drawing.Rectangle bounds = view.Items[row].Bounds;
+                System.Drawing.Rectangle bounds = row < view.Items.Count ? view.Items[row].Bounds : new System.Drawing.Rectangle(0, view.ClientSize.Height - 10, 0, 0);
                 Call("listBox_MouseUp", view, new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 5, bounds.Y + bounds.Height / 2, 0));
             });
             ContextMenuStrip menu = Do(() => Get<ContextMenuStrip>("menu"));

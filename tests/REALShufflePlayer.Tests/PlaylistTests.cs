@@ -25,7 +25,16 @@ namespace REALShufflePlayer.Tests
         [Fact]
         public void TheTemporaryPlaylistIsSavedUnderAValidName()
         {
-            TestEnvironment.InAgent(GetType(), nameof(Save));
+            Assert.Contains("still open", TestEnvironment.InAgent(GetType(), nameof(Save)));
+        }
+
+        internal static void AboutOpens(Player player)
+        {
+            Player.Wait(() => player.Do(() => Application.OpenForms.Cast<Form>().All(f => f == player.Form || !f.Visible)));
+            player.Raise("überToolStripMenuItem_Click");
+            Assert.Single(player.Do(() => Application.OpenForms.OfType<REAL_Shuffle_Player.About>().Where(f => f.Visible).ToArray()));
+            player.Click("REAL Shuffle Player", "OK");
+            Player.Wait(() => player.Get<bool>("focus"));
         }
 
         public static void Save()
@@ -34,6 +43,18 @@ namespace REALShufflePlayer.Tests
             using (var player = new Player())
             {
                 player.Add(music, "a.flac", "b.flac");
+                // Cancelling the add dialog or the list menu's folder picker leaves the window's dialogs working.
+                player.Open("addBox_Click");
+                player.Click("REAL Shuffle Player", "Cancel");
+                AboutOpens(player);
+                player.ContextMenu("listBox1", 2, "Add folder");
+                player.Click("Browse For Folder", "Cancel");
+                AboutOpens(player);
+
+                // Cancel in the name dialog of a close keeps the window; the save below must not end it.
+                player.Post(() => player.Form.Close());
+                player.Click("REAL Shuffle Player", "Yes");
+                Name(player, "Cancel");
                 player.Raise("saveBox6_Click");
                 Name(player, "");
                 player.Click("Invalid name", "Ok");
@@ -53,6 +74,7 @@ namespace REALShufflePlayer.Tests
                 Name(player, "Cancel");
                 Player.Wait(() => player.Do(() => !player.Get<REAL_Shuffle_Player.Dialog>("dialog").Visible));
                 Assert.Equal(new[] { "Favorites(played).rsp", "Favorites(playing).rsp", "Mix(played).rsp", "Mix(playing).rsp" }, Directory.GetFiles(Playlists).Select(Path.GetFileName).OrderBy(f => f));
+                Console.WriteLine("still open");
             }
         }
 

@@ -30,13 +30,13 @@ namespace REALShufflePlayer.Tests
                 Assert.True(player.Do(() => player.Get<TextBox>("searchBox").Visible && !player.Get<ComboBox>("comboBox1").Visible));
                 Type(player, "ben", "Beta");
 
-                // Title and path instead of title and artist; the last chosen column stays chosen.
+                // Title and path instead of title and artist, still ignoring case; the last chosen column stays chosen.
                 player.Raise("sucheToolStripMenuItem_MouseEnter");
                 player.Do(() => player.Get<ToolStripMenuItem>("künstlerToolStripMenuItem").PerformClick());
                 player.Do(() => player.Get<ToolStripMenuItem>("pfadToolStripMenuItem").PerformClick());
                 Assert.Equal("0,5", Player.Settings["searchIndices"]);
                 Type(player, "Ben");
-                Type(player, "c.flac", "c.flac");
+                Type(player, "C.FLAC", "c.flac");
                 player.Do(() => player.Get<ToolStripMenuItem>("titelToolStripMenuItem").PerformClick());
                 player.Post(() => player.Get<ToolStripMenuItem>("pfadToolStripMenuItem").PerformClick());
                 Assert.Equal("At least one search field (title, artist, album or path) must stay selected.", player.MessageBoxText());

@@ -96,6 +96,11 @@ namespace REALShufflePlayer.Tests
                 player.Do(() => player.Get<ToolStripMenuItem>("öffnePlaylistm3uMitREALShufflePlayerToolStripMenuItem").PerformClick());
                 Assert.False(new FileAssociationInfo(".m3u").Exists);
 
+                // No leaves the icon fixed and the window's dialogs working.
+                player.Post(() => player.Get<ToolStripMenuItem>("iconFürDateitypAssoziationDynamischJeNachThemeÄndernToolStripMenuItem").PerformClick());
+                player.Click("REAL Shuffle Player", "No");
+                PlaylistTests.AboutOpens(player);
+                Assert.False((bool)Player.Settings["dynIcon"]);
                 player.Post(() => player.Get<ToolStripMenuItem>("iconFürDateitypAssoziationDynamischJeNachThemeÄndernToolStripMenuItem").PerformClick());
                 player.Click("REAL Shuffle Player", "Yes");
                 Player.Wait(() => (bool)Player.Settings["dynIcon"]);
