@@ -103,8 +103,8 @@ namespace REAL_Shuffle_Player
                     if (gogogo)
                     {
                         Activate(a, listBox1, true,false);
-                        // Activate has just appended a again; dropping the last two entries leaves
-                        // a last and the track left behind out, so repeated presses keep stepping back.
+                        // Activate has just appended a again. Dropping the last two entries makes a the
+                        // last one and takes out the track left behind, so presses keep stepping back.
                         previousItems.RemoveRange(previousItems.Count - 2, 2);
                     }
                 }
