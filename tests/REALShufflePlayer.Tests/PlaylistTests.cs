@@ -28,15 +28,6 @@ namespace REALShufflePlayer.Tests
             Assert.Contains("still open", TestEnvironment.InAgent(GetType(), nameof(Save)));
         }
 
-        internal static void AboutOpens(Player player)
-        {
-            Player.Wait(() => player.Do(() => Application.OpenForms.Cast<Form>().All(f => f == player.Form || !f.Visible)));
-            player.Raise("überToolStripMenuItem_Click");
-            Assert.Single(player.Do(() => Application.OpenForms.OfType<REAL_Shuffle_Player.About>().Where(f => f.Visible).ToArray()));
-            player.Click("REAL Shuffle Player", "OK");
-            Player.Wait(() => player.Get<bool>("focus"));
-        }
-
         public static void Save()
         {
             string music = TestEnvironment.Songs("a.flac", "b.flac");
@@ -46,10 +37,10 @@ namespace REALShufflePlayer.Tests
                 // Cancelling the add dialog or the list menu's folder picker leaves the window's dialogs working.
                 player.Open("addBox_Click");
                 player.Click("REAL Shuffle Player", "Cancel");
-                AboutOpens(player);
+                player.AboutOpens();
                 player.ContextMenu("listBox1", 2, "Add folder");
                 player.Click("Browse For Folder", "Cancel");
-                AboutOpens(player);
+                player.AboutOpens();
 
                 // Cancel in the name dialog of a close keeps the window; the save below must not end it.
                 player.Post(() => player.Form.Close());

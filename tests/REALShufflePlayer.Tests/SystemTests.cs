@@ -99,7 +99,7 @@ namespace REALShufflePlayer.Tests
                 // No leaves the icon fixed and the window's dialogs working.
                 player.Post(() => player.Get<ToolStripMenuItem>("iconFürDateitypAssoziationDynamischJeNachThemeÄndernToolStripMenuItem").PerformClick());
                 player.Click("REAL Shuffle Player", "No");
-                PlaylistTests.AboutOpens(player);
+                player.AboutOpens();
                 Assert.False((bool)Player.Settings["dynIcon"]);
                 player.Post(() => player.Get<ToolStripMenuItem>("iconFürDateitypAssoziationDynamischJeNachThemeÄndernToolStripMenuItem").PerformClick());
                 player.Click("REAL Shuffle Player", "Yes");
