@@ -83,6 +83,7 @@ namespace REAL_Shuffle_Player
             {
                 captionText = "Update available";
                 instrutionText = "An update for REAL Shuffle Player is available";
+                text = "Changelog and version not available";
                 footerText = "With clicking OK you will be redirected to our website where you can download the most recent version of REAL Shuffle Player.";
                 try
                 {
@@ -163,7 +164,9 @@ namespace REAL_Shuffle_Player
             if (e.Button == MouseButtons.Right)
             {
                 // A fresh menu is built on every right-click, so its items always reflect the
-                // current selection count and settings.
+                // current selection count and settings. The one before it is released.
+                if (menu != null)
+                    menu.Dispose();
                 menu = new ContextMenuStrip();
                 menu.AutoClose = true;
                 var info = bl.HitTest(e.Location);

@@ -98,7 +98,7 @@ namespace REAL_Shuffle_Player
                     // listBox2, and it stays true when the song is in any other list.
                     foreach (BetterListViewItem item in listBox2.Items)
                     {
-                        if (item.SubItems[5].Text == activeItem.Item.SubItems[5].Text)
+                        if (activeItem.Item != null && item.SubItems[5].Text == activeItem.Item.SubItems[5].Text)
                         {
                             found = true;
                         }
@@ -121,7 +121,7 @@ namespace REAL_Shuffle_Player
 
                     foreach (BetterListViewItem item in listBox2.Items)
                     {
-                        if (item.SubItems[5].Text == activeItem.Item.SubItems[5].Text)
+                        if (activeItem.Item != null && item.SubItems[5].Text == activeItem.Item.SubItems[5].Text)
                         {
                             found = true;
                         }
@@ -193,7 +193,7 @@ namespace REAL_Shuffle_Player
         {
             // Path, position and playing state are captured before normalizeListBoxes rearranges
             // the lists, so the same song can be resumed afterwards.
-            restore r = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+            restore r = new restore(activeItem.Item?.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
 
             normalizeListBoxes();
 
@@ -237,7 +237,7 @@ namespace REAL_Shuffle_Player
 
         private void restoreState(restore r, bool nextTrackbyException, bool smooth)
         {
-            if (r.Path != null || r.Path != string.Empty)
+            if (r.Path != null && r.Path != string.Empty)
             {
                 // The failed head of reihe is dropped first, so the next advance does not pick it
                 // again.

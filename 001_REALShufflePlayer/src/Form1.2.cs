@@ -593,6 +593,9 @@ namespace REAL_Shuffle_Player
         }
         private void removeActiveTrack(bool fromDisk)
         {
+            // Before any song is played there is no current song to remove.
+            if (this.activeItem.Item == null)
+                return;
             string path = this.activeItem.Item.SubItems[5].Text;
             // Advances up to six times until a different path is playing, so the track to remove
             // is no longer the active one. If the path is still the same after that, nothing is
@@ -632,8 +635,12 @@ namespace REAL_Shuffle_Player
                     listBox2.Items.Remove(remove);
                     if (fromDisk)
                     {
-                        FileInfo info = new FileInfo(path);
-                        if (info.Exists) { info.Attributes = FileAttributes.Normal; info.Delete(); }
+                        try
+                        {
+                            FileInfo info = new FileInfo(path);
+                            if (info.Exists) { info.Attributes = FileAttributes.Normal; info.Delete(); }
+                        }
+                        catch (Exception) { System.Windows.Forms.MessageBox.Show(Properties.Resources.DieDateiKonnteNichtGelöschtWerdenEventuellHatDasProgrammNichtDieErforderlichenBerechtigungenVersuchenSieDenPlayerAlsAdministratorZuStarten); }
                     }
                     this.listChanged = true;
                 }

@@ -170,9 +170,9 @@ namespace REAL_Shuffle_Player
 
             if (e.DataGram.Channel == "HIGchannel3")
             {
-                char[] delimiterChars = { ',' };
-                // Paths are split on commas, so a path that itself contains a comma arrives as two
-                // broken parts.
+                // The extension joins the paths with "|", which no Windows path holds, so a path
+                // with a comma arrives whole.
+                char[] delimiterChars = { '|' };
                 string[] results = e.DataGram.Message.Split(delimiterChars);
                 FileInfo sfi;
 
@@ -197,7 +197,7 @@ namespace REAL_Shuffle_Player
         {
             if (e.DataGram.Channel == "HIGchannel")
             {
-                char[] delimiterChars = { ',' };
+                char[] delimiterChars = { '|' };
                 string[] results = e.DataGram.Message.Split(delimiterChars);
                 FileInfo sfi;
 

@@ -25,7 +25,7 @@ namespace REAL_Shuffle_Player
                         // Items are matched by path in column 5. The playing track goes through
                         // removeActiveTrack so that playback moves on, rather than being removed
                         // directly.
-                        if (activeItem.Item.SubItems[5].Text == d.SubItems[5].Text)
+                        if (activeItem.Item != null && activeItem.Item.SubItems[5].Text == d.SubItems[5].Text)
                             removeActiveTrack(fromDisk);
                         else
                         {
@@ -53,7 +53,7 @@ namespace REAL_Shuffle_Player
                 {
                     foreach (BetterListViewItem d in listBox2.SelectedItems)
                     {
-                        if (activeItem.Item.SubItems[5].Text == d.SubItems[5].Text)
+                        if (activeItem.Item != null && activeItem.Item.SubItems[5].Text == d.SubItems[5].Text)
                             removeActiveTrack(fromDisk);
                         else
                         {
@@ -142,7 +142,7 @@ namespace REAL_Shuffle_Player
             {
                 if (listBox1.Items.Count != 0)
                 {
-                    if (activeItem.Item.Index != 0)
+                    if (activeItem.Item != null && activeItem.Item.Index != 0)
                         Activate(listBox1.Items[activeItem.Item.Index - 1], listBox1, true,false);
                     else
                         Activate(listBox1.Items[listBox1.Items.Count - 1], listBox1, true,false);
@@ -445,8 +445,8 @@ namespace REAL_Shuffle_Player
                             playerOne.Mute = Settings.Default.mute;
                             // One timer tick is intended per volume step across the whole
                             // duration. For example, a smoothDuration of 3000 and a volume of 60
-                            // give 50.
-                            transitTimer.Interval = Settings.Default.smoothDuration/Settings.Default.volume;
+                            // give 50; a volume of 0 counts as one step.
+                            transitTimer.Interval = Math.Max(1, Settings.Default.smoothDuration / Math.Max(1, Settings.Default.volume));
                             transitTimer.AutoReset = true;
                             playerOne.Play();
                             transitTimer.Start();

@@ -405,6 +405,8 @@ namespace REAL_Shuffle_Player
             // The same check runs for .m3u, .xspf, .mp3 and .flac. If an extension is not
             // registered, its menu check is left as it was. If it is registered to another ProgID,
             // the check is cleared.
+            // The dialog is about the shared ProgID, so it is shown at most once here.
+            bool asked = false;
             FileAssociationInfo fai = new FileAssociationInfo(".m3u");
             if (fai.Exists)
             {
@@ -425,7 +427,10 @@ namespace REAL_Shuffle_Player
                             if (!IsElevated())
                             {
                                 this.focus = false;
-                                td.Show();
+                                if (!asked)
+                                    td.Show();
+                                asked = true;
+                                this.focus = true;
                             }
                             else
                             {
@@ -456,7 +461,10 @@ namespace REAL_Shuffle_Player
                             if (!IsElevated())
                             {
                                 this.focus = false;
-                                td.Show();
+                                if (!asked)
+                                    td.Show();
+                                asked = true;
+                                this.focus = true;
                             }
                             else
                             {
@@ -485,7 +493,10 @@ namespace REAL_Shuffle_Player
                             if (!IsElevated())
                             {
                                 this.focus = false;
-                                td.Show();
+                                if (!asked)
+                                    td.Show();
+                                asked = true;
+                                this.focus = true;
                             }
                             else
                             {
@@ -515,7 +526,10 @@ namespace REAL_Shuffle_Player
                             if (!IsElevated())
                             {
                                 this.focus = false;
-                                td.Show();
+                                if (!asked)
+                                    td.Show();
+                                asked = true;
+                                this.focus = true;
                             }
                             else
                             {
@@ -566,6 +580,7 @@ namespace REAL_Shuffle_Player
                     Properties.Settings.Default.fontname = "Segoe UI";
                     Properties.Settings.Default.Save();
                     listBox1.Font = new Font("Segoe UI", Properties.Settings.Default.fontsize);
+                    this.listBox1.FontItems = new Font("Segoe UI", Properties.Settings.Default.fontsize);
                     listBox2.Font = new Font("Segoe UI", Properties.Settings.Default.fontsize);
                     listBox3.Font = new Font("Segoe UI", Properties.Settings.Default.fontsize);
                     comboBox1.Font = new Font("Segoe UI", 9.6f);
@@ -575,6 +590,7 @@ namespace REAL_Shuffle_Player
                     Properties.Settings.Default.fontname = "Microsoft Sans Serif";
                     Properties.Settings.Default.Save();
                     listBox1.Font = new Font("Microsoft Sans Serif", Properties.Settings.Default.fontsize);
+                    this.listBox1.FontItems = new Font("Microsoft Sans Serif", Properties.Settings.Default.fontsize);
                     listBox2.Font = new Font("Microsoft Sans Serif", Properties.Settings.Default.fontsize);
                     listBox3.Font = new Font("Microsoft Sans Serif", Properties.Settings.Default.fontsize);
                     comboBox1.Font = new Font("Microsoft Sans Serif", 9.6f);

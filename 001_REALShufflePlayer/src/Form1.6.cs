@@ -671,6 +671,7 @@ namespace REAL_Shuffle_Player
             {
                 focus = false;
                 td.Show();
+                focus = true;
             }
         }
 
@@ -694,6 +695,7 @@ namespace REAL_Shuffle_Player
             {
                 focus = false;
                 td.Show();
+                focus = true;
             }
         }
 
@@ -717,6 +719,7 @@ namespace REAL_Shuffle_Player
             {
                 focus = false;
                 td.Show();
+                focus = true;
             }
         }
 
@@ -740,6 +743,7 @@ namespace REAL_Shuffle_Player
             {
                 focus = false;
                 td.Show();
+                focus = true;
             }
         }
         private void button2_Click(object sender, EventArgs e)

@@ -398,6 +398,7 @@ namespace REAL_Shuffle_Player
                     int z = randomClass.Next(0, basis);
                     thing = z.ToString();
                 }
+                client.Dispose();
 
 
                 try
@@ -409,7 +410,7 @@ namespace REAL_Shuffle_Player
                 {
                     Random randomClass = new Random();
                     thing = randomClass.Next(0, basis).ToString();
-                    a = Convert.ToInt32(thing) - 1;
+                    a = Convert.ToInt32(thing);
                 }
                 // With no active song the first usable draw is taken as is.
                 if (activeItem.Item != null)

@@ -44,6 +44,7 @@ namespace REAL_Shuffle_Player
                 refreshComboBox();
                 comboBox1.SelectedItem = dialog.FileName;
             }
+            focus = true;
         }
 		
 		/// @brief Passt die Breite der Listen an und zeigt im breiten Layout das Sondercover neben den Listen an.
@@ -140,6 +141,8 @@ namespace REAL_Shuffle_Player
                     ResizeColumnHeaders();
                     lastactivewasmaximize = false;
                     setThumbnail();
+                    // A restore has no ResizeEnd, so the layout chosen here is kept.
+                    return;
                 }
                 else if (lastactivewasminimize)
                 {
@@ -176,10 +179,11 @@ namespace REAL_Shuffle_Player
                         {
                         }
                     }
+                    return;
                 }
 
-                // Every resize that is not maximized ends here in the narrow layout, with both
-                // flags cleared. The wide layout is chosen again in Form1_ResizeEnd.
+                // Every other resize ends here in the narrow layout, with both flags cleared. The
+                // wide layout is chosen again in Form1_ResizeEnd.
                 panel1.BackgroundImage = null;
                 listBox1.Visible = true;
                 listBox2.Visible = true;

@@ -294,7 +294,10 @@ namespace REALShufflePlayerShellExtension
                 ProcessStartInfo procinfo = new ProcessStartInfo();                
                 procinfo.FileName = this.getApplicationPath();
 
-                Process.Start(procinfo);
+                // Without the player's folder in the registry there is nothing to start. The
+                // process handle is not needed.
+                try { Process.Start(procinfo)?.Dispose(); }
+                catch (System.ComponentModel.Win32Exception e) { MessageBox.Show(e.Message, "REAL Shuffle Player"); return; }
 
                 // A freshly started player needs time to open its message channel; a broadcast
                 // sent before it listens is lost. The 3000 ms wait runs on the thread that handled
@@ -337,7 +340,8 @@ namespace REALShufflePlayerShellExtension
                 // When the player is not running, every selected path is passed unfiltered as a
                 // command-line argument. This differs from the message path, which filters by
                 // extension.
-                Process.Start(this.getApplicationPath(), files);
+                try { Process.Start(this.getApplicationPath(), files)?.Dispose(); }
+                catch (System.ComponentModel.Win32Exception e) { MessageBox.Show(e.Message, "REAL Shuffle Player"); }
             }
             else //play message
             {
@@ -350,9 +354,9 @@ namespace REALShufflePlayerShellExtension
         }
 
         /// <summary>
-        /// Joins the selected paths whose extension is in the list below with commas and no spaces.
-        /// Example: C:\a.mp3, C:\b.txt and C:\c.flac give "C:\a.mp3,C:\c.flac". It returns an empty
-        /// string when nothing matches.
+        /// Joins the selected paths whose extension is in the list below with "|", which no Windows
+        /// path holds, and no spaces. Example: C:\a.mp3, C:\b.txt and C:\c, d.flac give
+        /// "C:\a.mp3|C:\c, d.flac". It returns an empty string when nothing matches.
         /// </summary>
         private String validFiles()
         {
@@ -367,152 +371,152 @@ namespace REALShufflePlayerShellExtension
                 // for files that are never sent.
                 if (fi.Extension == ".mp3")
                 {
-                    // A comma is written only between entries, so the result has no leading or
-                    // trailing separator.
+                    // A separator is written only between entries, so the result has no leading
+                    // or trailing separator.
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".aac")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".m4a")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".wav")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".ape")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".ogg")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".s3m")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".it")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".wave")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".ac3")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".aif")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".cda")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".dts")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".m4p")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".oga")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".opus")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".qc")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".flac")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".m3u")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == ".xspf")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 else if (fi.Extension == "")
                 {
                     if (sb.Length == 0)
                         sb.Append(filePath);
                     else
-                        sb.Append("," + filePath);
+                        sb.Append("|" + filePath);
                 }
                 
 

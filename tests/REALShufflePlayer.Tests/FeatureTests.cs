@@ -41,6 +41,16 @@ namespace REALShufflePlayer.Tests
                 Player.Wait(() => player.PlayerOne.Volume == 80 && !player.Do(() => player.Get<System.Timers.Timer>("transitTimer").Enabled));
                 Assert.False(fading.IsPlaying);
                 Assert.True(player.PlayerOne.IsPlaying);
+
+                // Turned all the way down with the wheel, the next song still fades in.
+                for (int i = 0; i < 16; i++)
+                    player.Do(() => player.Call("MouseWheelHandler", null, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120)));
+                Assert.Equal(0, Player.Settings["volume"]);
+                player.Do(() => player.Get<MediaSlider.MediaSlider>("mediaSlider1").Value = 22000);
+                Player.Wait(() => player.Playing == Path.Combine(music, "long.flac") && player.PlayerOne.IsPlaying);
+                fading = player.Do(() => player.Get<Declarations.Players.IAudioPlayer>("playerTwo"));
+                Player.Wait(() => !player.Do(() => player.Get<System.Timers.Timer>("transitTimer").Enabled));
+                Assert.False(fading.IsPlaying);
             }
         }
 
@@ -116,8 +126,10 @@ namespace REALShufflePlayer.Tests
             using (var player = new Player(s => s["shuffle"] = false))
             {
                 ComboBox combo = player.Get<ComboBox>("comboBox1");
-                broadcaster.SendToChannel("HIGchannel", Path.Combine(music, "a.flac") + "," + Path.Combine(music, "b.flac"));
-                Player.Wait(() => player.Column("listBox1", 5).Length == 2 && player.Playing != null);
+                string live = Path.Combine(music, "a, live.flac");
+                File.Copy(Path.Combine(music, "a.flac"), live);
+                broadcaster.SendToChannel("HIGchannel", live + "|" + Path.Combine(music, "b.flac"));
+                Player.Wait(() => player.Column("listBox1", 5).OrderBy(p => p).SequenceEqual(new[] { live, Path.Combine(music, "b.flac") }) && player.Playing != null);
 
                 player.Post(() => combo.SelectedIndex = 1);
                 player.Click("REAL Shuffle Player", "No");

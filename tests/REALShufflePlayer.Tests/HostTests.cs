@@ -74,16 +74,39 @@ namespace REALShufflePlayer.Tests
             listener.MessageReceived += (sender, e) => received = e.DataGram.Message;
             try
             {
-                string[] paths = { Path.Combine(music, "a.flac"), Path.Combine(music, "notes.txt"), Path.Combine(music, "c.flac"), Path.Combine(music, "Rock") };
+                string[] paths = { Path.Combine(music, "a.flac"), Path.Combine(music, "notes.txt"), Path.Combine(music, "c.flac"), Path.Combine(music, "Rock, Pop") };
                 Click("add", paths);
                 Assert.Single(Players());
                 Player.Wait(() => received != null);
-                Assert.Equal(paths[0] + "," + paths[2] + "," + paths[3], received);
+                Assert.Equal(paths[0] + "|" + paths[2] + "|" + paths[3], received);
             }
             finally
             {
                 StopPlayers();
             }
+        }
+
+        [Fact]
+        public void WithoutThePlayersFolderInTheRegistryEitherItemSaysSoAndStartsNothing()
+        {
+            TestEnvironment.InAgent(GetType(), nameof(NoPlayerFolder));
+        }
+
+        public static void NoPlayerFolder()
+        {
+            // The agent's own registry is empty, as before the installer has run.
+            var extension = new REALShufflePlayerShellExtension.REALShufflePlayerShellExtension();
+            extension.Initialize(new[] { Path.Combine(TestEnvironment.Songs("a.flac"), "a.flac") });
+            foreach (ToolStripItem item in extension.QueryContextMenu().Items)
+            {
+                var click = new Thread(item.PerformClick);
+                click.Start();
+                Form box = null;
+                Player.Wait(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated)) != null);
+                box.Invoke(new Action(box.Close));
+                Assert.True(click.Join(1000));
+            }
+            Assert.Empty(Players());
         }
 
         static string[] Keys(string registry)

@@ -353,7 +353,7 @@ namespace REALShufflePlayer.Tests
         /// <summary>Adds songs of a folder as the playlist channel does, and waits for their tags.</summary>
         public void Add(string folder, params string[] names)
         {
-            Do(() => Call("listener_MessageReceived", null, new XDMessaging.XDMessageEventArgs(new XDMessaging.Entities.DataGram("HIGchannel", string.Join(",", names.Select(n => Path.Combine(folder, n)))))));
+            Do(() => Call("listener_MessageReceived", null, new XDMessaging.XDMessageEventArgs(new XDMessaging.Entities.DataGram("HIGchannel", string.Join("|", names.Select(n => Path.Combine(folder, n)))))));
             WaitForTags();
         }
 

@@ -34,11 +34,14 @@ namespace REALShufflePlayer.Tests
             using (var player = new Player())
             {
                 player.Add(music, "a.flac", "b.flac");
-                // Cancelling the add dialog or the list menu's folder picker leaves the window's dialogs working.
+                // Cancelling the add dialog or the folder picker of the list menu or of the folder playlist item leaves the window's dialogs working.
                 player.Open("addBox_Click");
                 player.Click("REAL Shuffle Player", "Cancel");
                 player.AboutOpens();
                 player.ContextMenu("listBox1", 2, "Add folder");
+                player.Click("Browse For Folder", "Cancel");
+                player.AboutOpens();
+                player.Open("ordnerPlaylistToolStripMenuItem_Click");
                 player.Click("Browse For Folder", "Cancel");
                 player.AboutOpens();
 
@@ -192,6 +195,8 @@ namespace REALShufflePlayer.Tests
             Action<Player, int> select = (player, row) => player.Do(() => ((ListView)player.Get<BetterListView>("listBox1")).Items[row].Selected = true);
             using (var player = new Player(s => s["shuffle"] = false))
             {
+                // Before any song is played there is no current song to remove.
+                trash(player, "removeCurrent");
                 player.Add(music, "a.flac", "b.flac", "c.flac", "long.flac");
                 trash(player, "removeCurrent");
                 Assert.Equal(new[] { "Beta", "c.flac", "Long" }, player.Column("listBox1", 0));

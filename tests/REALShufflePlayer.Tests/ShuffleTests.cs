@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using ComponentOwl.BetterListView;
 using Xunit;
@@ -24,6 +27,8 @@ namespace REALShufflePlayer.Tests
             string music = TestEnvironment.Songs("a.flac", "b.flac", "c.flac");
             using (var player = new Player())
             {
+                // Before any song is played, resetting the played songs finds nothing to do.
+                player.Raise("setzeAbgespielteLiederZurückToolStripMenuItem_Click");
                 player.Add(music, "a.flac", "b.flac", "c.flac");
                 string first = player.Playing;
                 player.Raise("nextBox4_Click");
@@ -61,6 +66,26 @@ namespace REALShufflePlayer.Tests
             string music = TestEnvironment.Songs("a.flac", "b.flac");
             using (var player = new Player(s => s["shuffle"] = false))
             {
+                // An answer that is no number, before any song is started: the draw still falls in the list.
+                var busy = new TcpListener(IPAddress.Loopback, 0);
+                busy.Start();
+                new Thread(() =>
+                {
+                    while (true)
+                        using (TcpClient client = busy.AcceptTcpClient())
+                        using (var reader = new StreamReader(client.GetStream()))
+                        {
+                            while (reader.ReadLine() != "") { }
+                            byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 5\r\nConnection: close\r\n\r\nbusy\n");
+                            client.GetStream().Write(answer, 0, answer.Length);
+                        }
+                }) { IsBackground = true }.Start();
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)busy.LocalEndpoint).Port);
+                int[] draws = Enumerable.Range(0, 20).Select(i => player.Do(() => (int)player.Call("GetRandom", 2))).ToArray();
+                Assert.Contains(1, draws);
+                Assert.DoesNotContain(-1, draws);
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+
                 player.Add(music, "a.flac", "b.flac");
                 Assert.Equal(Path.Combine(music, "a.flac"), player.Playing);
                 for (int i = 0; i < 10; i++)
