@@ -17,7 +17,7 @@ namespace ShellExtensionHost
         {
             Console.OutputEncoding = new System.Text.UTF8Encoding(false);
             string here = Path.GetDirectoryName(typeof(Program).Assembly.Location);
-            string playerFolder = Path.GetFullPath(Path.Combine(here, "../../../../001_REALShufflePlayer/src/bin/Debug")) + Path.DirectorySeparatorChar;
+            string playerFolder = Path.GetFullPath(Path.Combine(here, "../../../../REALShufflePlayer/src/bin/Debug")) + Path.DirectorySeparatorChar;
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\GALNOREL Company AG\REAL Shuffle Player", "Path", playerFolder);
 
             var extension = new REALShufflePlayerShellExtension.REALShufflePlayerShellExtension();

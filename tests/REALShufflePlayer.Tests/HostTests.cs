@@ -121,7 +121,7 @@ namespace REALShufflePlayer.Tests
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             try
             {
-                string installed = Run("002_ServerManager/src/REALShufflePlayerInstallHelper/bin/Debug/REALShufflePlayerInstallHelper.exe", "");
+                string installed = Run("REALShufflePlayerInstallHelper/src/REALShufflePlayerInstallHelper/bin/Debug/REALShufflePlayerInstallHelper.exe", "");
                 Assert.Contains("browser stand-in: http://thanks.example/thankyou.html", installed);
                 Assert.Contains("Server registered", installed);
                 Assert.Contains("Server installed", installed);
@@ -130,7 +130,7 @@ namespace REALShufflePlayer.Tests
                 foreach (string type in new[] { "*", "allfilesystemobjects", "directory" })
                     Assert.Contains("/classesroot/" + type + "/shellex/contextmenuhandlers/realshuffleplayershellextension", Keys(registry));
 
-                string uninstalled = Run("004_ServerManager/src/REALShufflePlayerUninstallHelper/bin/Debug/REALShufflePlayerUninstallHelper.exe", "");
+                string uninstalled = Run("REALShufflePlayerUninstallHelper/src/REALShufflePlayerUninstallHelper/bin/Debug/REALShufflePlayerUninstallHelper.exe", "");
                 Assert.Contains("browser stand-in: http://uninstall-feedback.example/why.html", uninstalled);
                 Assert.Contains("Server uninstalled", uninstalled);
                 Assert.DoesNotContain(clsid, Keys(registry));
