@@ -5,7 +5,7 @@ using Xunit;
 
 namespace REALShufflePlayer.Tests
 {
-    /// <summary>P2: adding files, folders and playlist files; the tags are read in the background.</summary>
+    /// <summary>Adding files, folders and playlist files; the tags are read in the background.</summary>
     public class AddingTests
     {
         [Fact]

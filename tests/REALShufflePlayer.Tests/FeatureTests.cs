@@ -10,7 +10,7 @@ using Xunit;
 
 namespace REALShufflePlayer.Tests
 {
-    /// <summary>P13 crossfade, P14 update, bug report and About, P15 messages, P17 visualizer.</summary>
+    /// <summary>Crossfade, update, bug report and About, messages, and the visualizer.</summary>
     public class FeatureTests
     {
         [Fact]

@@ -10,8 +10,8 @@ using Xunit;
 namespace REALShufflePlayer.Tests
 {
     /// <summary>
-    /// S2, S3: the shell extension's menu items, clicked through the example host as Explorer would;
-    /// H1-H3: the install and uninstall helpers and ServerManager.
+    /// The shell extension's menu items, clicked through the example host as Explorer would;
+    /// the install and uninstall helpers and ServerManager.
     /// </summary>
     public class HostTests
     {

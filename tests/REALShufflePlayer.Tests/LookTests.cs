@@ -8,7 +8,7 @@ using Xunit;
 
 namespace REALShufflePlayer.Tests
 {
-    /// <summary>P9 look and P10 language.</summary>
+    /// <summary>Look and language.</summary>
     public class LookTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace REALShufflePlayer.Tests
 {
-    /// <summary>P3 playback and P4 volume.</summary>
+    /// <summary>Playback and volume.</summary>
     public class PlaybackTests
     {
         [Fact]

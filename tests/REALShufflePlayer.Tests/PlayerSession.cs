@@ -278,7 +278,7 @@ namespace REALShufflePlayer.Tests
         /// <summary>Once every dialog has closed, the About item opens the About window, which is then closed.</summary>
         public void AboutOpens()
         {
-            Wait(() => Do(() => Application.OpenForms.Cast<Form>().All(f => f == Form || !f.Visible)));
+            Wait(() => Get<bool>("focus") && Do(() => Application.OpenForms.Cast<Form>().All(f => f == Form || !f.Visible)));
             Raise("überToolStripMenuItem_Click");
             Assert.Single(Do(() => Application.OpenForms.OfType<REAL_Shuffle_Player.About>().Where(f => f.Visible).ToArray()));
             Click("REAL Shuffle Player", "OK");

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace REALShufflePlayer.Tests
 {
-    /// <summary>P6 playlists and P7 import and export.</summary>
+    /// <summary>Playlists, and their import and export.</summary>
     public class PlaylistTests
     {
         static string Playlists

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace REALShufflePlayer.Tests
 {
-    /// <summary>P8: the search box, its columns, and playing a result.</summary>
+    /// <summary>The search box, its columns, and playing a result.</summary>
     public class SearchTests
     {
         [Fact]

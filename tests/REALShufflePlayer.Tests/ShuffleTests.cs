@@ -11,7 +11,7 @@ using Xunit;
 
 namespace REALShufflePlayer.Tests
 {
-    /// <summary>P5: plain, smart and real shuffle, and the queue.</summary>
+    /// <summary>Plain, smart and real shuffle, and the queue.</summary>
     public class ShuffleTests
     {
         [Fact]

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace REALShufflePlayer.Tests
 {
-    /// <summary>P11 hotkeys, P12 file associations and P16 the taskbar buttons.</summary>
+    /// <summary>Hotkeys, file associations and the taskbar buttons.</summary>
     public class SystemTests
     {
         static void Hotkey(Player player, int id)
