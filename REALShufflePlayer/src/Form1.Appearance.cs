@@ -34,8 +34,7 @@ namespace REAL_Shuffle_Player
         {
             // Loaded from disk on every hover. A missing file in the theme folder throws here. The
             // file stays locked for as long as the Image is in use.
-            Image nextBoxI = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/button-end.hover.png");
-            nextBox.Image = nextBoxI;
+            nextBox.Image = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/button-end.hover.png");
         }
 
         void playBox_MouseEnter(object sender, EventArgs e)
@@ -43,39 +42,33 @@ namespace REAL_Shuffle_Player
             // While playing, a click pauses, so the pause hover image is shown instead of play.
             if (playerOne.IsPlaying)
             {
-                Image playBoxI_0 = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-pause.hover.png");
-                playBox.Image = playBoxI_0;
+                playBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-pause.hover.png");
                 return;
             }
             
-            Image playBoxI_1 = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-play.hover.png");
-            playBox.Image = playBoxI_1;
+            playBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-play.hover.png");
         }
 
         void previousBox_MouseEnter(object sender, EventArgs e)
         {
-            Image prevBoxI = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/button-begin.hover.png");
-            previousBox.Image = prevBoxI;
+            previousBox.Image = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/button-begin.hover.png");
         }
 
         void clearBox_MouseEnter(object sender, EventArgs e)
         {
-            Image clearBoxI = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/bin.hover.png");
-            clearBox.Image = clearBoxI;
+            clearBox.Image = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/bin.hover.png");
             coverMode(false);
         }
 
         void addBox_MouseEnter(object sender, EventArgs e)
         {
-            Image adBoxI = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/button-add.hover.png");
-            addBox.Image = adBoxI;
+            addBox.Image = Image.FromFile(Application.StartupPath + "/themes/"+Properties.Settings.Default.Theme+"/button-add.hover.png");
             coverMode(false);
         }
 
         void saveBox_MouseEnter(object sender, EventArgs e)
         {
-            Image saveBoxI = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/floppy-disk.hover.png");
-            saveBox.Image = saveBoxI;
+            saveBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/floppy-disk.hover.png");
             coverMode(false);
         }
 
@@ -91,8 +84,7 @@ namespace REAL_Shuffle_Player
 
         void searchButton_MouseEnter(object sender, EventArgs e)
         {
-            Image sBI = Image.FromFile(Application.StartupPath + "/themes/" +Properties.Settings.Default.Theme+"/search.hover.png");
-            searchButton.Image = sBI;
+            searchButton.Image = Image.FromFile(Application.StartupPath + "/themes/" +Properties.Settings.Default.Theme+"/search.hover.png");
             coverMode(false);
         }
 
@@ -103,8 +95,7 @@ namespace REAL_Shuffle_Player
 
         void searchButton_MouseLeave(object sender, EventArgs e)
         {
-            Image sBI = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/search.png");
-            searchButton.Image = sBI;
+            searchButton.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/search.png");
             coverMode(true);
         }
         void textBox2_MouseEnter(object sender, EventArgs e)
@@ -183,8 +174,7 @@ namespace REAL_Shuffle_Player
 
         void saveBox_MouseLeave(object sender, EventArgs e)
         {
-            Image saveBoxI = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/floppy-disk.png");
-            saveBox.Image = saveBoxI;
+            saveBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/floppy-disk.png");
             coverMode(true);
         }
 
@@ -196,14 +186,8 @@ namespace REAL_Shuffle_Player
         /// </summary>
         public void ApplyTheme(string s)
         {
-            Image iconPlay;
-            Image iconPause;
-            Icon iconPlayI;
-            Icon iconPlayPause;
-            //Icon
-            Icon iconButtonNext;
-            Icon iconButtonPrevious;
-            Icon iconMusic;
+            Icon playIcon;
+            Icon pauseIcon;
 
             //PictureBox
             addBox.Image = Image.FromFile(Application.StartupPath + "/themes/"+s+"/button-add.png");
@@ -213,22 +197,20 @@ namespace REAL_Shuffle_Player
             heartBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + s + "/heart.png");
 
             // Ico
-            iconPlayI = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-play.ico");
-            iconPlayPause = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-pause.ico");
+            playIcon = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-play.ico");
+            pauseIcon = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-pause.ico");
             
             // The play button shows the action a click would take, so pause while playing.
             if (playerOne.IsPlaying)
             {
-                iconPause = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-pause.png");
-                playBox.Image = iconPause;
-                buttonPause.Icon = iconPlayPause;
+                playBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-pause.png");
+                buttonPause.Icon = pauseIcon;
                 buttonPause.Tooltip = "Pause";
             }
             else
             {
-                iconPlay = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-play.png");
-                playBox.Image = iconPlay;
-                buttonPause.Icon = iconPlayI;
+                playBox.Image = Image.FromFile(Application.StartupPath + "/themes/" + Properties.Settings.Default.Theme + "/button-play.png");
+                buttonPause.Icon = playIcon;
                 buttonPause.Tooltip = Properties.Resources.Abspielen;
             }
 
@@ -276,12 +258,9 @@ namespace REAL_Shuffle_Player
             }
             
 
-            iconButtonNext = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-end.ico");
-            this.buttonNext.Icon = iconButtonNext;
-            iconButtonPrevious = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-begin.ico");
-            this.buttonPrevious.Icon = iconButtonPrevious;
-            iconMusic = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\music.ico");
-            this.Icon = iconMusic;
+            this.buttonNext.Icon = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-end.ico");
+            this.buttonPrevious.Icon = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-begin.ico");
+            this.Icon = new Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\music.ico");
 
             // Only "red", "blue", "yellow", "green" and "black" match. Any other name still loads
             // its images from themes\<name>, but leaves the colours, heart and mute sizes and the
@@ -389,18 +368,18 @@ namespace REAL_Shuffle_Player
             td.Icon = TaskDialogStandardIcon.Information;
             td.Caption = Properties.Resources.Höhere_Rechte_erforderlich;
             td.StandardButtons = TaskDialogStandardButtons.Cancel;
-            TaskDialogCommandLink tdL = new TaskDialogCommandLink("allowAdminButton", Properties.Resources.Erlaube_Administrator_Rechte, Properties.Resources.Das_Programm_benötigt_Administ);
-            TaskDialogCommandLink tdL2 = new TaskDialogCommandLink("disallowAdminButton", Properties.Resources.Erlaube_Administrator_Rechte_e, Properties.Resources.Das_Programm_soll_dieses_mal_n);
-            TaskDialogCommandLink tdL3 = new TaskDialogCommandLink("disableAdminButton", Properties.Resources.Deaktiviere_das_dynamische_Änd, Properties.Resources.Deaktiviere_das_dynamische_Änd0);
+            TaskDialogCommandLink allowAdminLink = new TaskDialogCommandLink("allowAdminButton", Properties.Resources.Erlaube_Administrator_Rechte, Properties.Resources.Das_Programm_benötigt_Administ);
+            TaskDialogCommandLink notThisTimeLink = new TaskDialogCommandLink("disallowAdminButton", Properties.Resources.Erlaube_Administrator_Rechte_e, Properties.Resources.Das_Programm_soll_dieses_mal_n);
+            TaskDialogCommandLink disableDynIconLink = new TaskDialogCommandLink("disableAdminButton", Properties.Resources.Deaktiviere_das_dynamische_Änd, Properties.Resources.Deaktiviere_das_dynamische_Änd0);
             // Click Event
-            tdL.Click += startAsAdmin_Click;
-            tdL.UseElevationIcon = true;
-            tdL2.Click += button2_Click;
-            tdL3.Click += button3_Click;
+            allowAdminLink.Click += startAsAdmin_Click;
+            allowAdminLink.UseElevationIcon = true;
+            notThisTimeLink.Click += button2_Click;
+            disableDynIconLink.Click += button3_Click;
 
-            td.Controls.Add(tdL);
-            td.Controls.Add(tdL2);
-            td.Controls.Add(tdL3);
+            td.Controls.Add(allowAdminLink);
+            td.Controls.Add(notThisTimeLink);
+            td.Controls.Add(disableDynIconLink);
 
             // The same check runs for .m3u, .xspf, .mp3 and .flac. If an extension is not
             // registered, its menu check is left as it was. If it is registered to another ProgID,

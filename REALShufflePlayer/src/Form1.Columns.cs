@@ -54,9 +54,9 @@ namespace REAL_Shuffle_Player
 						var w1a = width1 * 0.5;
 						listBox1.Columns[0].Width = (int)w1a;
 						listBox1.Columns[1].Width = (int)w1a;
-						listBox1.Columns[2].Width = (int)w1;
+						listBox1.Columns[2].Width = w1;
 						listBox1.Columns[3].Width = 0;
-						listBox1.Columns[4].Width = (int)w1;
+						listBox1.Columns[4].Width = w1;
 						listBox1.Columns[5].Width = 0;
 					}
 					//Album | Bitrate
@@ -67,7 +67,7 @@ namespace REAL_Shuffle_Player
 						var w2 = width1 * 0.3;
 						listBox1.Columns[0].Width = (int)w1a;
 						listBox1.Columns[1].Width = (int)w1a;
-						listBox1.Columns[2].Width = (int)w1;
+						listBox1.Columns[2].Width = w1;
 						listBox1.Columns[3].Width = 0;
 						listBox1.Columns[4].Width = 0;
 						listBox1.Columns[5].Width = (int)w2;
@@ -79,7 +79,7 @@ namespace REAL_Shuffle_Player
 						var w1a = width1 * 0.33;
 						listBox1.Columns[0].Width = (int)w1a;
 						listBox1.Columns[1].Width = (int)w1a;
-						listBox1.Columns[2].Width = (int)w1;
+						listBox1.Columns[2].Width = w1;
 						listBox1.Columns[3].Width = (int)w1a;
 						listBox1.Columns[4].Width = 0;
 						listBox1.Columns[5].Width = 0;
@@ -105,9 +105,9 @@ namespace REAL_Shuffle_Player
 						var w1a = width1 * 0.33;
 						listBox1.Columns[0].Width = (int)w1a;
 						listBox1.Columns[1].Width = (int)w1a;
-						listBox1.Columns[2].Width = (int)w1;
+						listBox1.Columns[2].Width = w1;
 						listBox1.Columns[3].Width = (int)w1a;
-						listBox1.Columns[4].Width = (int)w1;
+						listBox1.Columns[4].Width = w1;
 						listBox1.Columns[5].Width = 0;
 					}
 					//Bitrate
@@ -119,7 +119,7 @@ namespace REAL_Shuffle_Player
 						var w3 = width1 * 0.2;
 						listBox1.Columns[0].Width = (int)w1a;
 						listBox1.Columns[1].Width = (int)w1a;
-						listBox1.Columns[2].Width = (int)w1;
+						listBox1.Columns[2].Width = w1;
 						listBox1.Columns[3].Width = (int)w3;
 						listBox1.Columns[4].Width = 0;
 						listBox1.Columns[5].Width = (int)w2;
@@ -132,9 +132,9 @@ namespace REAL_Shuffle_Player
 						var w3 = width1 * 0.2;
 						listBox1.Columns[0].Width = (int)w1a;
 						listBox1.Columns[1].Width = (int)w1a;
-						listBox1.Columns[2].Width = (int)w1;
+						listBox1.Columns[2].Width = w1;
 						listBox1.Columns[3].Width = (int)w3;
-						listBox1.Columns[4].Width = (int)w1;
+						listBox1.Columns[4].Width = w1;
 						listBox1.Columns[5].Width = (int)w2;
 					}
 				}
@@ -282,20 +282,20 @@ namespace REAL_Shuffle_Player
 
 		private void alsM3UToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			CommonSaveFileDialog dialog = new CommonSaveFileDialog();
-			dialog.Title = Properties.Resources.REAL_Shuffle_Player_Wählen_Sie0;
-			dialog.EnsurePathExists = true;
-			dialog.EnsureValidNames = true;
-			dialog.DefaultExtension = ".m3u";
-			dialog.DefaultFileName = Properties.Resources.Meine_Playlist;
-			dialog.AlwaysAppendDefaultExtension = true;
-			dialog.Filters.Add(new CommonFileDialogFilter("M3U-Playlist", "*.m3u"));
-			dialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
+			CommonSaveFileDialog saveDialog = new CommonSaveFileDialog();
+			saveDialog.Title = Properties.Resources.REAL_Shuffle_Player_Wählen_Sie0;
+			saveDialog.EnsurePathExists = true;
+			saveDialog.EnsureValidNames = true;
+			saveDialog.DefaultExtension = ".m3u";
+			saveDialog.DefaultFileName = Properties.Resources.Meine_Playlist;
+			saveDialog.AlwaysAppendDefaultExtension = true;
+			saveDialog.Filters.Add(new CommonFileDialogFilter("M3U-Playlist", "*.m3u"));
+			saveDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
 			// focus stays false while the dialog is open and is set back to true when the dialog
 			// closes on either result.
 			focus = false;
 
-			CommonFileDialogResult result = dialog.ShowDialog();
+			CommonFileDialogResult result = saveDialog.ShowDialog();
 			if (result == CommonFileDialogResult.Ok)
 			{
 				string m3u = string.Empty;
@@ -309,7 +309,7 @@ namespace REAL_Shuffle_Player
 				{
 					m3u += item.SubItems[5].Text + Environment.NewLine;
 				}
-				File.WriteAllText(dialog.FileName, m3u, Encoding.UTF8);
+				File.WriteAllText(saveDialog.FileName, m3u, Encoding.UTF8);
 				this.focus = true;
 			}
 			else

@@ -62,7 +62,7 @@ namespace REAL_Shuffle_Player
         private void updateVerfügbarToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string captionText = "Update verfügbar";
-            string instrutionText = "Ein Update für den REAL Shuffle Player ist verfügbar";
+            string instructionText = "Ein Update für den REAL Shuffle Player ist verfügbar";
             string text = "Changelog und Version nicht verfügbar";
             string footerText = "Mit klichen auf OK werden Sie auf die Webpräsenz der Fabrikam Software geleitet, wo Sie dann die aktuellste Version herunterladen können.";
             // The UI language is detected from the About item's caption. "Über" means German, and
@@ -82,7 +82,7 @@ namespace REAL_Shuffle_Player
             else
             {
                 captionText = "Update available";
-                instrutionText = "An update for REAL Shuffle Player is available";
+                instructionText = "An update for REAL Shuffle Player is available";
                 text = "Changelog and version not available";
                 footerText = "With clicking OK you will be redirected to our website where you can download the most recent version of REAL Shuffle Player.";
                 try
@@ -101,7 +101,7 @@ namespace REAL_Shuffle_Player
             td.Cancelable = true;
             td.Caption = captionText;
             td.FooterText = footerText;
-            td.InstructionText = instrutionText;
+            td.InstructionText = instructionText;
             td.Text = text;
             // focus stays false while the modal task dialog is open, and both result branches set
             // it back to true.
@@ -176,26 +176,26 @@ namespace REAL_Shuffle_Player
                 {
                     if (bl.Name != "listBox3")
                     {
-                        ToolStripMenuItem t = new ToolStripMenuItem(Properties.Resources.Verstecke_Album);
-                        t.CheckOnClick = true;
-                        t.CheckedChanged += ColumnToolItem_CheckedChanged;
+                        ToolStripMenuItem columnItem = new ToolStripMenuItem(Properties.Resources.Verstecke_Album);
+                        columnItem.CheckOnClick = true;
+                        columnItem.CheckedChanged += ColumnToolItem_CheckedChanged;
                         // Checked is assigned after the CheckedChanged handler is attached. So
                         // when the stored setting is true, the handler runs right away, saves the
                         // same value again and resizes the columns.
-                        t.Checked = Properties.Settings.Default.hideAlbum;
-                        menu.Items.Add(t);
+                        columnItem.Checked = Properties.Settings.Default.hideAlbum;
+                        menu.Items.Add(columnItem);
 
-                        t = new ToolStripMenuItem(Properties.Resources.Verstecke_Bitrate);
-                        t.CheckOnClick = true;
-                        t.CheckedChanged += ColumnToolItem_CheckedChanged;
-                        t.Checked = Properties.Settings.Default.hideBitrate;
-                        menu.Items.Add(t);
+                        columnItem = new ToolStripMenuItem(Properties.Resources.Verstecke_Bitrate);
+                        columnItem.CheckOnClick = true;
+                        columnItem.CheckedChanged += ColumnToolItem_CheckedChanged;
+                        columnItem.Checked = Properties.Settings.Default.hideBitrate;
+                        menu.Items.Add(columnItem);
 
-                        t = new ToolStripMenuItem(Properties.Resources.Verstecke_Pfad);
-                        t.CheckOnClick = true;
-                        t.CheckedChanged += ColumnToolItem_CheckedChanged;
-                        t.Checked = Properties.Settings.Default.hidePath;
-                        menu.Items.Add(t);
+                        columnItem = new ToolStripMenuItem(Properties.Resources.Verstecke_Pfad);
+                        columnItem.CheckOnClick = true;
+                        columnItem.CheckedChanged += ColumnToolItem_CheckedChanged;
+                        columnItem.Checked = Properties.Settings.Default.hidePath;
+                        menu.Items.Add(columnItem);
 
                         listBoxIdentifier = bl.Name;
                         // This menu gets no ItemClicked handler; its toggles act through
@@ -212,28 +212,28 @@ namespace REAL_Shuffle_Player
                             // Multi-selection labels are the resource text followed by the
                             // selection count and ")". That is why menu_ItemClicked matches them
                             // with Contains rather than equality.
-                            ToolStripMenuItem addSelectedFavItem = new ToolStripMenuItem(Properties.Resources.MarkierteLiederZuFavoritenHinzufügen + bl.SelectedItems.Count + ")");
-                            menu.Items.Add(addSelectedFavItem);
+                            ToolStripMenuItem menuItem = new ToolStripMenuItem(Properties.Resources.MarkierteLiederZuFavoritenHinzufügen + bl.SelectedItems.Count + ")");
+                            menu.Items.Add(menuItem);
                             menu.Items.Add(new ToolStripSeparator());
-                            addSelectedFavItem = new ToolStripMenuItem(Properties.Resources.MarkierteLiederAusPlaylistEntfernen + bl.SelectedItems.Count + ")");
-                            addSelectedFavItem.Image = Properties.Resources.remove2;
-                            menu.Items.Add(addSelectedFavItem);
-                            addSelectedFavItem = new ToolStripMenuItem(Properties.Resources.MarkierteLiederVonDerFestplatteLöschen + bl.SelectedItems.Count + ")");
-                            addSelectedFavItem.Image = Properties.Resources.delete;
-                            menu.Items.Add(addSelectedFavItem);
+                            menuItem = new ToolStripMenuItem(Properties.Resources.MarkierteLiederAusPlaylistEntfernen + bl.SelectedItems.Count + ")");
+                            menuItem.Image = Properties.Resources.remove2;
+                            menu.Items.Add(menuItem);
+                            menuItem = new ToolStripMenuItem(Properties.Resources.MarkierteLiederVonDerFestplatteLöschen + bl.SelectedItems.Count + ")");
+                            menuItem.Image = Properties.Resources.delete;
+                            menu.Items.Add(menuItem);
                             menu.Items.Add(new ToolStripSeparator());
                             menu.Items.Add(Properties.Resources.MarkierteLiederAnAktuelleWiedergabeEinreihen + bl.SelectedItems.Count + ")");
                             menu.Items.Add(new ToolStripSeparator());
                             // Move to start and move to end are not offered on listBox2.
                             if (bl.Name != listBox2.Name)
                             {
-                                addSelectedFavItem = new ToolStripMenuItem(Properties.Resources.MarkierteLiederZumAnfangVerschieben + bl.SelectedItems.Count + ")");
-                                addSelectedFavItem.Image = Properties.Resources.up_arrow;
-                                menu.Items.Add(addSelectedFavItem);
+                                menuItem = new ToolStripMenuItem(Properties.Resources.MarkierteLiederZumAnfangVerschieben + bl.SelectedItems.Count + ")");
+                                menuItem.Image = Properties.Resources.up_arrow;
+                                menu.Items.Add(menuItem);
 
-                                addSelectedFavItem = new ToolStripMenuItem(Properties.Resources.MarkierteLiederZumEndeVerschieben + bl.SelectedItems.Count + ")");
-                                addSelectedFavItem.Image = Properties.Resources.down_arrow;
-                                menu.Items.Add(addSelectedFavItem);
+                                menuItem = new ToolStripMenuItem(Properties.Resources.MarkierteLiederZumEndeVerschieben + bl.SelectedItems.Count + ")");
+                                menuItem.Image = Properties.Resources.down_arrow;
+                                menu.Items.Add(menuItem);
                                 menu.Items.Add(new ToolStripSeparator());
                             }
                             // Mark played and mark unplayed appear only when both the shuffle and
@@ -263,27 +263,27 @@ namespace REAL_Shuffle_Player
                         if (bl.Name != "listBox3")
                         {
 
-                            ToolStripMenuItem favItem = new ToolStripMenuItem(Properties.Resources.ZuFavoritenHinzufügen);
-                            menu.Items.Add(favItem);
+                            ToolStripMenuItem menuItem = new ToolStripMenuItem(Properties.Resources.ZuFavoritenHinzufügen);
+                            menu.Items.Add(menuItem);
                             menu.Items.Add(new ToolStripSeparator());
-                            favItem = new ToolStripMenuItem(Properties.Resources.EntferneAusPlaylist);
-                            favItem.Image = Properties.Resources.remove2;
-                            menu.Items.Add(favItem);
-                            favItem = new ToolStripMenuItem(Properties.Resources.VonDerFestplatteLöschen);
-                            favItem.Image = Properties.Resources.delete;
-                            menu.Items.Add(favItem);
+                            menuItem = new ToolStripMenuItem(Properties.Resources.EntferneAusPlaylist);
+                            menuItem.Image = Properties.Resources.remove2;
+                            menu.Items.Add(menuItem);
+                            menuItem = new ToolStripMenuItem(Properties.Resources.VonDerFestplatteLöschen);
+                            menuItem.Image = Properties.Resources.delete;
+                            menu.Items.Add(menuItem);
                             menu.Items.Add(new ToolStripSeparator());
                             menu.Items.Add(Properties.Resources.AnAktuelleWiedergabeEinreihen);
                             menu.Items.Add(new ToolStripSeparator());
                             if (bl.Name != listBox2.Name)
                             {
-                                favItem = new ToolStripMenuItem(Properties.Resources.ZumAnfangVerschieben);
-                                favItem.Image = Properties.Resources.up_arrow;
-                                menu.Items.Add(favItem);
+                                menuItem = new ToolStripMenuItem(Properties.Resources.ZumAnfangVerschieben);
+                                menuItem.Image = Properties.Resources.up_arrow;
+                                menu.Items.Add(menuItem);
 
-                                favItem = new ToolStripMenuItem(Properties.Resources.ZumEndeVerschieben);
-                                favItem.Image = Properties.Resources.down_arrow;
-                                menu.Items.Add(favItem);
+                                menuItem = new ToolStripMenuItem(Properties.Resources.ZumEndeVerschieben);
+                                menuItem.Image = Properties.Resources.down_arrow;
+                                menu.Items.Add(menuItem);
                                 menu.Items.Add(new ToolStripSeparator());
                             }
                             if (Properties.Settings.Default.shuffle && Properties.Settings.Default.ishuffle)
@@ -334,7 +334,7 @@ namespace REAL_Shuffle_Player
         void menu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
 
-            ToolStripItem ti = (ToolStripItem)e.ClickedItem;
+            ToolStripItem ti = e.ClickedItem;
             // When nothing is selected, these stay as an unattached item and an empty collection.
             // The single-item branches then act on that detached item, and the range branches do
             // nothing.
@@ -464,15 +464,15 @@ namespace REAL_Shuffle_Player
                 string favoritenPfad = appData + "\\REAL Shuffle Player\\playlists\\" + Properties.Resources.Favoriten + "(playing).rsp";
                 // The whole favourites playlist is read, every selected song is appended, and the
                 // list is written back once at the end.
-                REALShufflePlayerSongList RealShufflePlayerSongList = DeserializeRSP(favoritenPfad);
+                REALShufflePlayerSongList favorites = DeserializeRSP(favoritenPfad);
                 foreach (BetterListViewItem item in lbRef.SelectedItems)
                 {
                     // Sub-items 0 to 5 are passed in column order. Sub-item 5 is also the value
                     // queued in the "Einreihen" branches.
                     REALShufflePlayerSong song = new REALShufflePlayerSong(item.SubItems[0].Text, item.SubItems[1].Text, item.SubItems[2].Text, item.SubItems[3].Text, item.SubItems[4].Text, item.SubItems[5].Text);
-                    RealShufflePlayerSongList.Add(song, true);
+                    favorites.Add(song, true);
                 }
-                SerializeRSP(RealShufflePlayerSongList, favoritenPfad);
+                SerializeRSP(favorites, favoritenPfad);
 
             }
             else if (ti.Text.Contains(Properties.Resources.MarkierteLiederAusPlaylistEntfernen))
@@ -602,20 +602,20 @@ namespace REAL_Shuffle_Player
         }
 
         #region DropItem
-        void listBox_ItemDrop(object obj, BetterListViewItemDropEventArgs eventArgs)
+        void listBox_ItemDrop(object sender, BetterListViewItemDropEventArgs eventArgs)
         {
-            DropItem((BetterListView)obj, eventArgs);
+            DropItem((BetterListView)sender, eventArgs);
         }
 
-        void listBox_DragDrop(object obj, DragEventArgs e)
+        void listBox_DragDrop(object sender, DragEventArgs e)
         {
 
-            var lbRef = (BetterListView)obj;
+            var lbRef = (BetterListView)sender;
 
             //Files
             if (e.Data.GetDataPresent(DataFormats.FileDrop) && lbRef.Name == listBox1.Name)
             {
-                string[] arr = (string[])e.Data.GetData(DataFormats.FileDrop);
+                string[] droppedPaths = (string[])e.Data.GetData(DataFormats.FileDrop);
                 // Whether the list was empty is recorded before anything is added.
                 bool empty = false;
 
@@ -623,7 +623,7 @@ namespace REAL_Shuffle_Player
                 {
                     empty = true;
                 }
-                foreach (string path in arr)
+                foreach (string path in droppedPaths)
                 {
                     FileInfo fi = new FileInfo(path);
                     listChanged = true;

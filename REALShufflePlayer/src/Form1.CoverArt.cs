@@ -178,13 +178,11 @@ namespace REAL_Shuffle_Player
         {
             if (playerOne.Volume == 0 || playerOne.Mute)
             {
-                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker-mute.hover.png");
-                muteBox.Image = image2;
+                muteBox.Image = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker-mute.hover.png");
             }
             else
             {
-                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker.hover.png");
-                muteBox.Image = image2;
+                muteBox.Image = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker.hover.png");
             }
             mediaSlider1.Visible = false;
             progressBar1.Enabled = true;
@@ -205,13 +203,11 @@ namespace REAL_Shuffle_Player
         {
             if (playerOne.Volume == 0 || playerOne.Mute)
             {
-                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker-mute.png");
-                muteBox.Image = image2;
+                muteBox.Image = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker-mute.png");
             }
             else
             {
-                Image image2 = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker.png");
-                muteBox.Image = image2;
+                muteBox.Image = Image.FromFile(System.Windows.Forms.Application.StartupPath + @"/themes/" + Properties.Settings.Default.Theme + @"/speaker.png");
             }
             mediaSlider1.Visible = true;
             progressBar1.Enabled = false;
@@ -353,8 +349,7 @@ namespace REAL_Shuffle_Player
                             TagLib.File f = TagLib.File.Create(fInfo.FullName);
                             if (f.Tag.Pictures.Length >= 1)
                             {
-                                byte[] bin = (byte[])(f.Tag.Pictures[0].Data.Data);
-                                cover = Image.FromStream(new MemoryStream(bin));
+                                cover = Image.FromStream(new MemoryStream(f.Tag.Pictures[0].Data.Data));
                             }
                         }
                         catch (Exception)
@@ -462,8 +457,8 @@ namespace REAL_Shuffle_Player
         {
             backgroundWorker1.CancelAsync();
             refreshNow = false;
-            bool exists = System.IO.Directory.Exists(previousPlaylistName);
-            bool exists2 = System.IO.Directory.Exists(comboBox1.SelectedItem.ToString());
+            bool previousIsFolder = System.IO.Directory.Exists(previousPlaylistName);
+            bool selectedIsFolder = System.IO.Directory.Exists(comboBox1.SelectedItem.ToString());
             TaskDialog td2 = new TaskDialog();
             td2.InstructionText = Properties.Resources.Playlist_speichern;
             td2.Text = Properties.Resources.Wollen_Sie_die_Änderungen_an_d;
@@ -489,7 +484,7 @@ namespace REAL_Shuffle_Player
                             result = td2.Show();
                         }
                     }
-                    else if (exists)
+                    else if (previousIsFolder)
                     {
                         savePlayedForFolderSync(previousPlaylistName);
                     }
@@ -545,7 +540,7 @@ namespace REAL_Shuffle_Player
             {
                 clearAndReset();
             }
-            else if (exists2)
+            else if (selectedIsFolder)
             {
                 loadDirectory(comboBox1.SelectedItem.ToString());
             }
@@ -655,8 +650,7 @@ namespace REAL_Shuffle_Player
             {
                 if (öffnePlaylistm3uMitREALShufflePlayerToolStripMenuItem.Checked)
                 {
-                    FileAssociationInfo fileAssociation = new FileAssociationInfo(".m3u");
-                    fileAssociation.Delete();
+                    new FileAssociationInfo(".m3u").Delete();
                     öffnePlaylistm3uMitREALShufflePlayerToolStripMenuItem.Checked = false;
                 }
                 else
@@ -681,8 +675,7 @@ namespace REAL_Shuffle_Player
             {
                 if (öffnePlaylistxspfMitREALShufflePlayerToolStripMenuItem.Checked)
                 {
-                    FileAssociationInfo fileAssociation = new FileAssociationInfo(".xspf");
-                    fileAssociation.Delete();
+                    new FileAssociationInfo(".xspf").Delete();
                     öffnePlaylistxspfMitREALShufflePlayerToolStripMenuItem.Checked = false;
                 }
                 else
@@ -705,8 +698,7 @@ namespace REAL_Shuffle_Player
             {
                 if (öffneAudiomp3MitREALShufflePlayerToolStripMenuItem.Checked)
                 {
-                    FileAssociationInfo fileAssociation = new FileAssociationInfo(".mp3");
-                    fileAssociation.Delete();
+                    new FileAssociationInfo(".mp3").Delete();
                     öffneAudiomp3MitREALShufflePlayerToolStripMenuItem.Checked = false;
                 }
                 else
@@ -729,8 +721,7 @@ namespace REAL_Shuffle_Player
             {
                 if (öffneAudioflacMitREALShufflePlayerToolStripMenuItem.Checked)
                 {
-                    FileAssociationInfo fileAssociation = new FileAssociationInfo(".flac");
-                    fileAssociation.Delete();
+                    new FileAssociationInfo(".flac").Delete();
                     öffneAudioflacMitREALShufflePlayerToolStripMenuItem.Checked = false;
                 }
                 else

@@ -205,15 +205,15 @@ namespace REAL_Shuffle_Player
         {
             focus = false;
             // A task dialog message box with command links and a 'Cancel' button...
-            TaskDialog dialog = new TaskDialog();
+            TaskDialog bugDialog = new TaskDialog();
             // Show blocks until the dialog is closed, so the feedback page opens only afterwards;
             // focus is off for that time.
-            dialog.Cancelable = false;
-            dialog.Caption = Resources.Bug_melden;
-            dialog.FooterText = Resources.Sie_können_auch_über_die_Faceb;
-            dialog.InstructionText = Resources.Sie_werden_nun_auf_die_Firmenp;
-            dialog.Text = Resources.Dort_können_Sie_ihren_Bug_in_d;
-            dialog.Show();
+            bugDialog.Cancelable = false;
+            bugDialog.Caption = Resources.Bug_melden;
+            bugDialog.FooterText = Resources.Sie_können_auch_über_die_Faceb;
+            bugDialog.InstructionText = Resources.Sie_werden_nun_auf_die_Firmenp;
+            bugDialog.Text = Resources.Dort_können_Sie_ihren_Bug_in_d;
+            bugDialog.Show();
             try { Process.Start("http://feedback.example/"); }
             catch (System.ComponentModel.Win32Exception) { Process.Start("iexplore", "http://feedback.example/"); }
             focus = true;
@@ -344,7 +344,7 @@ namespace REAL_Shuffle_Player
                     // Position is treated as a fraction of the track, so it is scaled by Length to
                     // get the elapsed value, e.g. 0.25 * 200000 = 50000.
                     double pos = playerOne.Position * playerOne.Length;
-                    int position = (Convert.ToInt32(Convert.ToInt32(pos)));
+                    int position = Convert.ToInt32(pos);
 
                     // Marks the next Value change as coming from the timer, so the slider handler
                     // can tell it apart from a user seek.

@@ -59,10 +59,10 @@ namespace REAL_Shuffle_Player
         {
             showResponse();
             string favoritenPfad = appData + "\\REAL Shuffle Player\\playlists\\" + Properties.Resources.Favoriten + "(playing).rsp";
-            REALShufflePlayerSongList RealShufflePlayerSongList = DeserializeRSP(favoritenPfad);
+            REALShufflePlayerSongList favorites = DeserializeRSP(favoritenPfad);
             REALShufflePlayerSong song = new REALShufflePlayerSong(item.SubItems[0].Text, item.SubItems[1].Text, item.SubItems[2].Text, item.SubItems[3].Text, item.SubItems[4].Text, item.SubItems[5].Text);
-            RealShufflePlayerSongList.Add(song, true);
-            SerializeRSP(RealShufflePlayerSongList, favoritenPfad);
+            favorites.Add(song, true);
+            SerializeRSP(favorites, favoritenPfad);
         }
 
         /// <summary>

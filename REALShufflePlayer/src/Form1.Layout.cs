@@ -18,31 +18,31 @@ namespace REAL_Shuffle_Player
         private void QuelleHinzufügenOrdnerPlaylist()
         {
             focus = true;
-            CommonOpenFileDialog dialog = new CommonOpenFileDialog();
-            dialog.EnsureReadOnly = true;
-            dialog.IsFolderPicker = true;
-            dialog.Multiselect = false;
-            dialog.Title = Properties.Resources.REAL_Shuffle_Player_Wählen_Sie;
-            dialog.EnsurePathExists = true;
-            dialog.EnsureValidNames = true;
+            CommonOpenFileDialog folderDialog = new CommonOpenFileDialog();
+            folderDialog.EnsureReadOnly = true;
+            folderDialog.IsFolderPicker = true;
+            folderDialog.Multiselect = false;
+            folderDialog.Title = Properties.Resources.REAL_Shuffle_Player_Wählen_Sie;
+            folderDialog.EnsurePathExists = true;
+            folderDialog.EnsureValidNames = true;
             focus = false;
 
-            if (dialog.ShowDialog() == CommonFileDialogResult.Ok)
+            if (folderDialog.ShowDialog() == CommonFileDialogResult.Ok)
             {
                 REALShufflePlayerSongList slist = new REALShufflePlayerSongList(true, null, 0f);
-                slist.folderPath = dialog.FileName;
+                slist.folderPath = folderDialog.FileName;
                 slist.isFolderPlaylist = true;
                 slist.playingList = true;
                 // The same list object is saved twice, once with playingList true and once false.
                 // The file names differ only by the "(playing)" or "(played)" suffix after the
                 // pathtosave name of the folder.
-                SerializeRSP(slist, appData + "\\REAL Shuffle Player\\playlists\\" + pathtosave(dialog.FileName) + "(playing).rsp");
+                SerializeRSP(slist, appData + "\\REAL Shuffle Player\\playlists\\" + pathtosave(folderDialog.FileName) + "(playing).rsp");
                 slist.playingList = false;
-                SerializeRSP(slist, appData + "\\REAL Shuffle Player\\playlists\\" + pathtosave(dialog.FileName) + "(played).rsp");
+                SerializeRSP(slist, appData + "\\REAL Shuffle Player\\playlists\\" + pathtosave(folderDialog.FileName) + "(played).rsp");
                 // The combo box is refreshed first so the new playlist is among its items before
                 // it is selected.
                 refreshComboBox();
-                comboBox1.SelectedItem = dialog.FileName;
+                comboBox1.SelectedItem = folderDialog.FileName;
             }
             focus = true;
         }

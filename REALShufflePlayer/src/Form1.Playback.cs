@@ -20,17 +20,17 @@ namespace REAL_Shuffle_Player
             {
                 if (listBox1.SelectedItems.Count != 0)
                 {
-                    foreach (BetterListViewItem d in listBox1.SelectedItems)
+                    foreach (BetterListViewItem item in listBox1.SelectedItems)
                     {
                         // Items are matched by path in column 5. The playing track goes through
                         // removeActiveTrack so that playback moves on, rather than being removed
                         // directly.
-                        if (activeItem.Item != null && activeItem.Item.SubItems[5].Text == d.SubItems[5].Text)
+                        if (activeItem.Item != null && activeItem.Item.SubItems[5].Text == item.SubItems[5].Text)
                             removeActiveTrack(fromDisk);
                         else
                         {
-                            string path = d.SubItems[5].Text;
-                            listBox1.Items.Remove(d);
+                            string path = item.SubItems[5].Text;
+                            listBox1.Items.Remove(item);
                             if (fromDisk)
                             {
                                 FileInfo file = new FileInfo(path);
@@ -51,14 +51,14 @@ namespace REAL_Shuffle_Player
             {
                 if (listBox2.SelectedItems.Count != 0)
                 {
-                    foreach (BetterListViewItem d in listBox2.SelectedItems)
+                    foreach (BetterListViewItem item in listBox2.SelectedItems)
                     {
-                        if (activeItem.Item != null && activeItem.Item.SubItems[5].Text == d.SubItems[5].Text)
+                        if (activeItem.Item != null && activeItem.Item.SubItems[5].Text == item.SubItems[5].Text)
                             removeActiveTrack(fromDisk);
                         else
                         {
-                            string path = d.SubItems[5].Text;
-                            listBox2.Items.Remove(d);
+                            string path = item.SubItems[5].Text;
+                            listBox2.Items.Remove(item);
                             if (fromDisk)
                             {
                                 FileInfo file = new FileInfo(path);
@@ -81,29 +81,29 @@ namespace REAL_Shuffle_Player
             {
                 if (!Settings.Default.ishuffle)
                 {
-                    bool gogogo = true;
-                    BetterListViewItem a = new BetterListViewItem();
+                    bool hasPrevious = true;
+                    BetterListViewItem previousItem = new BetterListViewItem();
                     try
                     {
                         // Activate appends every started track to previousItems, so the last entry
                         // is the current track and Count - 2 is the one before it. With fewer than
                         // two entries the index throws, and the catch turns that into the "can't"
                         // message.
-                        a = previousItems[previousItems.Count - 2];
+                        previousItem = previousItems[previousItems.Count - 2];
                     }
                     catch (Exception)
                     {
-                        gogogo = false;
+                        hasPrevious = false;
                         // The focus flag stays false while the message box is open, which keeps
                         // setFocus from moving focus to a list.
                         focus = false;
                         MessageBox.Show(Resources.Ich_kann_nicht);
                         focus = true;
                     }
-                    if (gogogo)
+                    if (hasPrevious)
                     {
-                        Activate(a, listBox1, true,false);
-                        // Activate has just appended a again. Dropping the last two entries makes a the
+                        Activate(previousItem, listBox1, true,false);
+                        // Activate has just appended previousItem again. Dropping the last two entries makes previousItem the
                         // last one and takes out the track left behind, so presses keep stepping back.
                         previousItems.RemoveRange(previousItems.Count - 2, 2);
                     }
@@ -164,7 +164,7 @@ namespace REAL_Shuffle_Player
                         {
                             if (reihe.Count == 0)
                             {
-                                refreshRandomIfNeccesary();
+                                refreshRandomIfNecessary();
                                 Activate(listBox1.Items[random], listBox1, true, smooth);
                             }
                             else
@@ -183,7 +183,7 @@ namespace REAL_Shuffle_Player
                                 listBox2.Items.Insert(0, activeItem.Item);
                                 if (reihe.Count == 0)
                                 {
-                                    refreshRandomIfNeccesary();
+                                    refreshRandomIfNecessary();
                                     Activate(listBox1.Items[random], listBox1, true, smooth);
                                 }
                                 else
@@ -205,7 +205,7 @@ namespace REAL_Shuffle_Player
                                 listBox2.Items.Insert(0, activeItem.Item);
                                 if (reihe.Count == 0)
                                 {
-                                    refreshRandomIfNeccesary();
+                                    refreshRandomIfNecessary();
                                     Activate(listBox1.Items[random], listBox1, true, smooth);
                                 }
                                 else
@@ -231,7 +231,7 @@ namespace REAL_Shuffle_Player
                         {
                             if (reihe.Count == 0)
                             {
-                                refreshRandomIfNeccesary();
+                                refreshRandomIfNecessary();
                                 Activate(listBox1.Items[random], listBox1, true, smooth);
                             }
                             else
@@ -248,7 +248,7 @@ namespace REAL_Shuffle_Player
                             {
                                 if (reihe.Count == 0)
                                 {
-                                    refreshRandomIfNeccesary();
+                                    refreshRandomIfNecessary();
                                     Activate(listBox1.Items[random], listBox1, true, smooth);
                                 }
                                 else
@@ -262,7 +262,7 @@ namespace REAL_Shuffle_Player
                     {
                         if (reihe.Count == 0)
                         {
-                            refreshRandomIfNeccesary();
+                            refreshRandomIfNecessary();
                             Activate(listBox1.Items[random], listBox1, true, smooth);
                         }
                         else
@@ -381,7 +381,7 @@ namespace REAL_Shuffle_Player
             userChangeIdentifier = "user";
         }
 
-        private void Activate(BetterListViewItem a, BetterListView lb, bool resetPlayer, bool smooth)
+        private void Activate(BetterListViewItem item, BetterListView lb, bool resetPlayer, bool smooth)
         {
             // A crossfade only makes sense when a track is actually playing and the setting is on.
             // Otherwise the player is simply replaced.
@@ -389,11 +389,11 @@ namespace REAL_Shuffle_Player
                 smooth = false;
             // A missing file is dropped from its list and the next track is tried. This repeats
             // until an existing file is found or the lists run out.
-            if (File.Exists(a.SubItems[5].Text))
+            if (File.Exists(item.SubItems[5].Text))
             {
                 if (activeItem.Item == null)
                 {
-                    activeItem.Item = a;
+                    activeItem.Item = item;
                     if (lb.Name == "listBox1")
                         activeItem.isListBox1 = true;
                     else if (lb.Name == "listBox2")
@@ -401,8 +401,8 @@ namespace REAL_Shuffle_Player
                 }
                 if (lb.Items.Count != 0)
                 {
-                    FileInfo file = new FileInfo(a.SubItems[5].Text);
-                    activeItem.Item = a;
+                    FileInfo file = new FileInfo(item.SubItems[5].Text);
+                    activeItem.Item = item;
                     if (lb.Name == "listBox1")
                         activeItem.isListBox1 = true;
                     else if (lb.Name == "listBox2")
@@ -508,7 +508,7 @@ namespace REAL_Shuffle_Player
             }
             else
             {
-                lb.Items.Remove(a);
+                lb.Items.Remove(item);
                 listChanged = true;
                 nextTrack(false);
             }
@@ -600,40 +600,36 @@ namespace REAL_Shuffle_Player
             }
         }
 
-        void setFocus(BetterListView o)
+        void setFocus(BetterListView lb)
         {
             if (focus)
             {
-                ActiveControl = o;
-                o.Focus();
+                ActiveControl = lb;
+                lb.Focus();
             }
         }
          
         private void addButton1_MouseLeave(object sender, EventArgs e)
         {
-            Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-add.png");
-            addBox.Image = image;
+            addBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-add.png");
             coverMode(true);
         }
 
         private void trashBox2_MouseLeave(object sender, EventArgs e)
         {
-            Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/bin.png");
-            clearBox.Image = image;
+            clearBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/bin.png");
             coverMode(true);
         }
 
         private void previousBox5_MouseLeave(object sender, EventArgs e)
         {
-            Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-begin.png");
-            previousBox.Image = image;
+            previousBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-begin.png");
             coverMode(true);
         }
 
         private void nextBox4_MouseLeave(object sender, EventArgs e)
         {
-            Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-end.png");
-            nextBox.Image = image;
+            nextBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-end.png");
             coverMode(true);
         }
 
@@ -643,13 +639,11 @@ namespace REAL_Shuffle_Player
             // one.
             if (playerOne.IsPlaying)
             {
-                Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-pause.png");
-                playBox.Image = image;
+                playBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-pause.png");
             }
             else
             {
-                Image image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-play.png");
-                playBox.Image = image;
+                playBox.Image = Image.FromFile(Application.StartupPath + @"/themes/" + Settings.Default.Theme + @"/button-play.png");
             }
             coverMode(true);
         }

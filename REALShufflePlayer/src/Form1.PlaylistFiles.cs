@@ -35,12 +35,12 @@ namespace REAL_Shuffle_Player
 
             if (this.dialog.GetName() == string.Empty)
             {
-                TaskDialog tdp = new TaskDialog();
-                tdp.Caption = Resources.Ungültiger_Name;
-                tdp.InstructionText = Resources.Bitte_geben_Sie_einen_gültigen;
-                tdp.Text = Resources.Das_Programm_hat_Ihre_Playlist;
+                TaskDialog invalidNameDialog = new TaskDialog();
+                invalidNameDialog.Caption = Resources.Ungültiger_Name;
+                invalidNameDialog.InstructionText = Resources.Bitte_geben_Sie_einen_gültigen;
+                invalidNameDialog.Text = Resources.Das_Programm_hat_Ihre_Playlist;
                 focus = false;
-                tdp.Show();
+                invalidNameDialog.Show();
                 this.dialog.Show();
                 return;
             }
@@ -49,12 +49,12 @@ namespace REAL_Shuffle_Player
 
             else if (this.dialog.GetName() == "Temporäre Playlist" || this.dialog.GetName() == "Temporary playlist")
             {
-                TaskDialog tdp = new TaskDialog();
-                tdp.Caption = Resources.Ungültiger_Name;
-                tdp.InstructionText = Resources.Bitte_geben_Sie_einen_gültigen;
-                tdp.Text = Resources.Das_Programm_hat_Ihre_Playlist;
+                TaskDialog invalidNameDialog = new TaskDialog();
+                invalidNameDialog.Caption = Resources.Ungültiger_Name;
+                invalidNameDialog.InstructionText = Resources.Bitte_geben_Sie_einen_gültigen;
+                invalidNameDialog.Text = Resources.Das_Programm_hat_Ihre_Playlist;
                 focus = false;
-                tdp.Show();
+                invalidNameDialog.Show();
                 this.dialog.Show();
                 return;
             }
@@ -63,11 +63,11 @@ namespace REAL_Shuffle_Player
 
             else if (this.dialog.GetName() != "Cancel")
             {
-                String selectedItem = this.dialog.GetName();
-                saveplaylists(selectedItem);
+                String playlistName = this.dialog.GetName();
+                saveplaylists(playlistName);
                 // When closing was requested, the process exits only after the playlist has been
                 // written.
-                if (this.dialogclosed)
+                if (this.closeAfterDialog)
                 {
                     this.listChanged = false;
                     Environment.Exit(0);
@@ -80,13 +80,13 @@ namespace REAL_Shuffle_Player
                 this.listChanged = false;
                 // IndexOf gives -1 when the name is not in the list, which leaves nothing
                 // selected.
-                this.comboBox1.SelectedIndex = this.comboBox1.Items.IndexOf(selectedItem);
+                this.comboBox1.SelectedIndex = this.comboBox1.Items.IndexOf(playlistName);
                 this.play(true);
             }
             else
             {
                 // Cancel drops a pending close, so a later close saves and asks again.
-                this.dialogclosed = false;
+                this.closeAfterDialog = false;
             }
 
             //Focus on form1
@@ -99,9 +99,9 @@ namespace REAL_Shuffle_Player
         /// "Rock(playing).rsp" for listBox1 and "Rock(played).rsp" for listBox2 in the playlists
         /// folder. Empty names and the temporary playlist are never saved.
         /// </summary>
-        private void saveplaylists(String s)
+        private void saveplaylists(String name)
         {
-            if (s == "")
+            if (name == "")
             {
                 return;
             }
@@ -109,17 +109,17 @@ namespace REAL_Shuffle_Player
             // The playing file is written first. With save set, its conversion filters against the
             // played file still on disk, meaning the played list from the previous save, not the
             // one written below.
-            if (s != "Temporäre Playlist" && s != "Temporary playlist")
+            if (name != "Temporäre Playlist" && name != "Temporary playlist")
             {
                 //Save playlists in the playlists folder
 
-                SerializeRSP(ConvertListViewToRSP(listBox1, false, true, true), appData + "\\REAL Shuffle Player\\playlists\\" + s + "(playing).rsp");
+                SerializeRSP(ConvertListViewToRSP(listBox1, false, true, true), appData + "\\REAL Shuffle Player\\playlists\\" + name + "(playing).rsp");
                
                 //if the played-list don't exist than save update
 
-                if (!System.IO.File.Exists(appData + "\\REAL Shuffle Player\\playlists\\" + s + "(played).rsp"))
+                if (!System.IO.File.Exists(appData + "\\REAL Shuffle Player\\playlists\\" + name + "(played).rsp"))
                 {
-                    SerializeRSP(ConvertListViewToRSP(listBox2, false, true, false), appData + "\\REAL Shuffle Player\\playlists\\" + s + "(played).rsp");
+                    SerializeRSP(ConvertListViewToRSP(listBox2, false, true, false), appData + "\\REAL Shuffle Player\\playlists\\" + name + "(played).rsp");
                 }
 
                 //If the list-file exists the playlists will only be saved when shuffle is enabled
@@ -128,7 +128,7 @@ namespace REAL_Shuffle_Player
                 {
                         if (Settings.Default.ishuffle && Settings.Default.shuffle)
                         {
-                            SerializeRSP(ConvertListViewToRSP(listBox2, false, true, true), appData + "\\REAL Shuffle Player\\playlists\\" + s + "(played).rsp");
+                            SerializeRSP(ConvertListViewToRSP(listBox2, false, true, true), appData + "\\REAL Shuffle Player\\playlists\\" + name + "(played).rsp");
                         }
                 }
             }
@@ -174,12 +174,10 @@ namespace REAL_Shuffle_Player
                 // with a comma arrives whole.
                 char[] delimiterChars = { '|' };
                 string[] results = e.DataGram.Message.Split(delimiterChars);
-                FileInfo sfi;
 
                 foreach (string s in results)
                 {
-                    sfi = new FileInfo(s);
-                    ProcessFile(sfi);
+                    ProcessFile(new FileInfo(s));
                 }
 
                 this.listBox1.BeginUpdate();
@@ -199,12 +197,10 @@ namespace REAL_Shuffle_Player
             {
                 char[] delimiterChars = { '|' };
                 string[] results = e.DataGram.Message.Split(delimiterChars);
-                FileInfo sfi;
 
                 foreach (string s in results)
                 {
-                    sfi = new FileInfo(s);
-                    ProcessFile(sfi);
+                    ProcessFile(new FileInfo(s));
                 }
 
                 this.listBox1.BeginUpdate();
@@ -224,10 +220,10 @@ namespace REAL_Shuffle_Player
 
             if (e.DataGram.Channel == "HIGchannel2")
             {
-                lisfi = new FileInfo("C:\\Lakkdhhf\\uousudf\\hsidfzs.deol");
+                receivedFile = new FileInfo("C:\\Lakkdhhf\\uousudf\\hsidfzs.deol");
                 try
                 {
-                    lisfi = new FileInfo(e.DataGram.Message);
+                    receivedFile = new FileInfo(e.DataGram.Message);
                 }
                 catch (Exception)
                 {
@@ -239,7 +235,7 @@ namespace REAL_Shuffle_Player
                 {
                     // FileInfo.Exists is false for a directory, so a folder path sent on this
                     // channel is ignored.
-                    if (lisfi.Exists && lisfi.Extension != ".exe")
+                    if (receivedFile.Exists && receivedFile.Extension != ".exe")
                     {
                         if (comboBox1.SelectedIndex != 0)
                         {
@@ -250,7 +246,7 @@ namespace REAL_Shuffle_Player
 
                             // If the temporary playlist is not selected, the user chooses the
                             // target. The links lead to button8_Click (current list) and
-                            // button88_Click (temporary list), which both read lisfi.
+                            // button88_Click (temporary list), which both read receivedFile.
                             TaskDialogCommandLink cl1 = new TaskDialogCommandLink("hier", Resources.Aktuelle_Playlist, Resources.Ihr_Track_wird_zur_aktuellen_P);
                             TaskDialogCommandLink cl2 = new TaskDialogCommandLink("temp", Resources.Temporäre_Playlist, Resources.Ihr_Track_wird_zur_temporären_);
                             cl1.Click += new EventHandler(this.button8_Click);
@@ -265,7 +261,7 @@ namespace REAL_Shuffle_Player
                         }
                         else
                         {
-                            ProcessFile(lisfi);
+                            ProcessFile(receivedFile);
 
                             this.listBox1.BeginUpdate();
                             this.listBox1.Items.AddRange(this.adder);
@@ -275,7 +271,7 @@ namespace REAL_Shuffle_Player
                             // A minimized window is restored before it is brought to the front.
                             if (NativeMethods.IsIconic(Handle))
                             {
-                                NativeMethods.ShowWindowAsync(Handle, 0x09);
+                                NativeMethods.ShowWindowAsync(Handle, SW_RESTORE);
                             }
 
                             play(true);
@@ -293,7 +289,7 @@ namespace REAL_Shuffle_Player
             tdp.Close();
             focus = true;
             comboBox1.SelectedIndex = 0;
-            ProcessFile(lisfi);
+            ProcessFile(receivedFile);
 
             this.listBox1.BeginUpdate();
             this.listBox1.Items.AddRange(this.adder);
@@ -302,7 +298,7 @@ namespace REAL_Shuffle_Player
 
             if (NativeMethods.IsIconic(Handle))
             {
-                NativeMethods.ShowWindowAsync(Handle, 0x09);
+                NativeMethods.ShowWindowAsync(Handle, SW_RESTORE);
             }
             NativeMethods.SetForegroundWindow(Handle);
             listChanged = true;
@@ -314,7 +310,7 @@ namespace REAL_Shuffle_Player
         {
             tdp.Close();
             focus = true;
-            ProcessFile(lisfi);
+            ProcessFile(receivedFile);
 
             this.listBox1.BeginUpdate();
             this.listBox1.Items.AddRange(this.adder);
@@ -323,7 +319,7 @@ namespace REAL_Shuffle_Player
 
             if (NativeMethods.IsIconic(Handle))
             {
-                NativeMethods.ShowWindowAsync(Handle, 0x09);
+                NativeMethods.ShowWindowAsync(Handle, SW_RESTORE);
             }
             play(true);
             NativeMethods.SetForegroundWindow(Handle);
@@ -337,7 +333,7 @@ namespace REAL_Shuffle_Player
             // createFolder records whether the run that was put off is a folder run.
             if (!refreshNow)
             {
-                WorkerInitalize(playingList, null, false);
+                WorkerInitialize(playingList, null, false);
             }
             else
             {
@@ -345,7 +341,7 @@ namespace REAL_Shuffle_Player
             }
         }
 
-        private void WorkerInitalize(bool playingList, string path, bool folder)
+        private void WorkerInitialize(bool playingList, string path, bool folder)
         {
             REALShufflePlayerSongList rsp;
 
@@ -375,7 +371,7 @@ namespace REAL_Shuffle_Player
         {
             if (!refreshNow)
             {
-                WorkerInitalize(playingList, path, true);
+                WorkerInitialize(playingList, path, true);
             }
             else
             {
@@ -391,7 +387,7 @@ namespace REAL_Shuffle_Player
                 // The flag is cleared before the run, so the follow-up call for the played list
                 // from the completion handler is not put off again.
                 refreshNow = false;
-                WorkerInitalize(true, refreshNowPath, createFolder);
+                WorkerInitialize(true, refreshNowPath, createFolder);
             }
         }
 
@@ -403,11 +399,11 @@ namespace REAL_Shuffle_Player
             {
                 FileInfo fi = new FileInfo(rsp.folderPath);
                 ProcessBackgroundFile(fi);
-                bool f = rsp.isFolderPlaylist;
-                bool p = rsp.playingList;
-                string pa = rsp.folderPath;
-                string last = rsp.lastPath;
-                float lf = rsp.lastFloat;
+                bool isFolderPlaylist = rsp.isFolderPlaylist;
+                bool playingList = rsp.playingList;
+                string folderPath = rsp.folderPath;
+                string lastPath = rsp.lastPath;
+                float lastFloat = rsp.lastFloat;
 
                 // For a playing folder playlist, the snapshot is discarded and the freshly scanned
                 // backgroundRSPFolder becomes the result. Its flags, folder path and resume point
@@ -416,103 +412,103 @@ namespace REAL_Shuffle_Player
                 rsp.Clear();
                 rsp = this.backgroundRSPFolder;
 
-                rsp.playingList = p;
-                rsp.isFolderPlaylist = f;
-                rsp.folderPath = pa;
-                rsp.lastPath = last;
-                rsp.lastFloat = lf;
+                rsp.playingList = playingList;
+                rsp.isFolderPlaylist = isFolderPlaylist;
+                rsp.folderPath = folderPath;
+                rsp.lastPath = lastPath;
+                rsp.lastFloat = lastFloat;
             }
 
             TagLib.File file = null;
-            bool foundFile = true;
+            bool keepTrack = true;
             List<REALShufflePlayerSong> remList = new List<REALShufflePlayerSong>();
 
-            foreach (REALShufflePlayerSong x in rsp)
+            foreach (REALShufflePlayerSong song in rsp)
             {
-                foundFile = true;
+                keepTrack = true;
                 if (rsp.isFolderPlaylist && rsp.playingList) //Tracks of the folder that were already played are removed
                 {
-                    if (listBox2.FindItemWithText(x.path, findSettings) != null)
+                    if (listBox2.FindItemWithText(song.path, findSettings) != null)
                     {
-                        remList.Add(x);
-                        foundFile = false;
+                        remList.Add(song);
+                        keepTrack = false;
                     }
                 }
 
                 // Tags are read only for tracks still showing the loading text, so tracks that
                 // already carry tags are not read again.
-                if (foundFile && x.title == Resources.Lädt) // Lädt stands for Loading
+                if (keepTrack && song.title == Resources.Lädt) // Lädt stands for Loading
                 {
                     try
                     {
-                        file = TagLib.File.Create(x.path);
+                        file = TagLib.File.Create(song.path);
                         string title = file.Tag.Title;
                         string artist = file.Tag.JoinedPerformers;
                         string album = file.Tag.Album;
 
                         if (title == "")
                         {
-                            x.title = new FileInfo(x.path).Name;
+                            song.title = new FileInfo(song.path).Name;
                         }
                         else if (title == null)
                         {
-                            x.title = new FileInfo(x.path).Name;
+                            song.title = new FileInfo(song.path).Name;
                         }
                         else
                         {
-                            x.title = title;
+                            song.title = title;
                         }
 
                         if (artist == "")
                         {
-                            x.artist = Resources.Unbekannt; //Unbekannt stands for unknown
+                            song.artist = Resources.Unbekannt; //Unbekannt stands for unknown
                         }
                         else if (artist == null)
                         {
-                            x.artist = Resources.Unbekannt;
+                            song.artist = Resources.Unbekannt;
                         }
                         else
                         {
-                            x.artist = artist;
+                            song.artist = artist;
                         }
 
                         // Only minutes and seconds are shown. For example, 3 min 5 s gives
                         // "03:05".
-                        x.duration = file.Properties.Duration.ToString(@"mm\:ss");
+                        song.duration = file.Properties.Duration.ToString(@"mm\:ss");
 
                         if (album == "")
                         {
-                            x.album = Resources.Unbekannt;
+                            song.album = Resources.Unbekannt;
                         }
                         else if (album == null)
                         {
-                            x.album = Resources.Unbekannt;
+                            song.album = Resources.Unbekannt;
                         }
                         else
                         {
-                            x.album = album;
+                            song.album = album;
                         }
 
-                        x.bitrate = file.Properties.AudioBitrate.ToString();
+                        song.bitrate = file.Properties.AudioBitrate.ToString();
                     }
                     catch (Exception)
                     {
                         // Any failure to open or read the tags leaves the track with its file name
                         // and neutral values, so it stays in the list.
-                        x.title = Path.GetFileName(x.path);
-                        x.artist = Resources.Unbekannt;
-                        x.duration = "00:00";
-                        x.album = Resources.Unbekannt;
-                        x.bitrate = "0";
+                        song.title = Path.GetFileName(song.path);
+                        song.artist = Resources.Unbekannt;
+                        song.duration = "00:00";
+                        song.album = Resources.Unbekannt;
+                        song.bitrate = "0";
                     }
                 }
             }
 
             // Tracks are removed after the loop, not inside it, so the list is not changed while
             // it is being enumerated.
-            foreach (REALShufflePlayerSong x in remList)
+            foreach (REALShufflePlayerSong song in remList)
             {
-                rsp.Remove(x);
+                rsp.Remove(song);
             }
 
             e.Result = rsp;
@@ -587,8 +583,7 @@ namespace REAL_Shuffle_Player
                 // This changes the process-wide current directory, and the change stays after the
                 // method returns.
                 System.IO.Directory.SetCurrentDirectory(referencePath);
-                string path = System.IO.Path.GetFullPath(relativePath);
-                return path;
+                return System.IO.Path.GetFullPath(relativePath);
             }
             catch (Exception)
             {
@@ -605,12 +600,12 @@ namespace REAL_Shuffle_Player
             string content = "";
             if (System.IO.File.Exists(sFilename))
             {
-                var f = new StreamReader(sFilename, System.Text.Encoding.UTF8);
+                var reader = new StreamReader(sFilename, System.Text.Encoding.UTF8);
 
-                content = f.ReadToEnd();
+                content = reader.ReadToEnd();
 
                 focus = true;
-                f.Close();
+                reader.Close();
 
             }
             return content;
@@ -744,8 +739,8 @@ namespace REAL_Shuffle_Player
                         {
                             // All five columns start as the loading text. DoWork treats a title
                             // equal to that text as "tags not yet read".
-                            REALShufflePlayerSong x = new REALShufflePlayerSong(Resources.Lädt, Resources.Lädt, Resources.Lädt, Resources.Lädt, Resources.Lädt, fi.FullName); // Lädt stands for Loading
-                            backgroundRSPFolder.Add(x, false);
+                            REALShufflePlayerSong song = new REALShufflePlayerSong(Resources.Lädt, Resources.Lädt, Resources.Lädt, Resources.Lädt, Resources.Lädt, fi.FullName); // Lädt stands for Loading
+                            backgroundRSPFolder.Add(song, false);
                             break;
                         }
                     }
@@ -826,15 +821,13 @@ namespace REAL_Shuffle_Player
                         string clean = s.Remove(0, 13);
                         clean = clean.Remove(clean.Length - 11, 11);
                         Uri uri = new Uri(clean);
-                        FileInfo sfi = new FileInfo(uri.LocalPath);
-                        ProcessFile(sfi);
+                        ProcessFile(new FileInfo(uri.LocalPath));
                     }
                     else
                     {
                         string clean = s.Remove(0, 13);
                         clean = clean.Remove(clean.Length - 11, 11);
-                        FileInfo sfi = new FileInfo(clean);
-                        ProcessFile(sfi);
+                        ProcessFile(new FileInfo(clean));
                     }
                 }
             }
@@ -844,9 +837,7 @@ namespace REAL_Shuffle_Player
         {
             if (System.IO.File.Exists(path))
             {
-                REALShufflePlayerSongList rsplist = new REALShufflePlayerSongList(false, null, 0);
-                rsplist = DeserializeRSP(path);
-                AddRSPToListView(rsplist, lb, restore);
+                AddRSPToListView(DeserializeRSP(path), lb, restore);
             }
         }
 
@@ -898,7 +889,7 @@ namespace REAL_Shuffle_Player
         /// Every list stores the current track path and the player position as its resume point.
         /// Columns are copied in the order title, artist, duration, album, bitrate, path.
         /// </summary>
-        private REALShufflePlayerSongList ConvertListViewToRSP(BetterListView lb, bool isFolder, bool duplicate, bool save)
+        private REALShufflePlayerSongList ConvertListViewToRSP(BetterListView lb, bool isFolder, bool skipDuplicates, bool save)
         {
             //Convert a listview (Class: BetterListView) to a REALShufflePlayerSongList (Class: REALShufflePlayerSongList)
 
@@ -942,7 +933,7 @@ namespace REAL_Shuffle_Player
             {
                 if (save && saveSongsOnPlayed && lb.Name == "listBox1")
                 {
-                    REALShufflePlayerSong rspd = new REALShufflePlayerSong(
+                    REALShufflePlayerSong song = new REALShufflePlayerSong(
                         item.SubItems[0].Text,
                         item.SubItems[1].Text,
                         item.SubItems[2].Text,
@@ -953,14 +944,14 @@ namespace REAL_Shuffle_Player
 
                     // Only when saving listBox1 with shuffle or ishuffle off are tracks that
                     // already appear in the stored played file left out of the playing list.
-                    if (!played.ContainsPath(rspd.path))
+                    if (!played.ContainsPath(song.path))
                     { 
-                        rsp.Add(rspd, duplicate);
+                        rsp.Add(song, skipDuplicates);
                     }
                 }
                 else
                 {
-                    REALShufflePlayerSong rspd = new REALShufflePlayerSong(
+                    REALShufflePlayerSong song = new REALShufflePlayerSong(
                         item.SubItems[0].Text,
                         item.SubItems[1].Text,
                         item.SubItems[2].Text,
@@ -969,7 +960,7 @@ namespace REAL_Shuffle_Player
                         item.SubItems[5].Text
                         );
 
-                    rsp.Add(rspd, duplicate);
+                    rsp.Add(song, skipDuplicates);
                 }
             }
 

@@ -92,7 +92,7 @@ namespace REAL_Shuffle_Player
         /// <summary>
         /// Each hotkey id is unregistered before it is registered again with the saved key. Without
         /// this, RegisterHotKey would keep the old key combination for the same window and id.
-        /// Modifier 6 is MOD_CONTROL (2) plus MOD_SHIFT (4), so every hotkey is Ctrl+Shift+key.
+        /// The modifier is MOD_CONTROL plus MOD_SHIFT, so every hotkey is Ctrl+Shift+key.
         /// </summary>
         private void hotkey_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -102,11 +102,11 @@ namespace REAL_Shuffle_Player
             NativeMethods.UnregisterHotKey(this.Handle, 3);
             NativeMethods.UnregisterHotKey(this.Handle, 4);
             NativeMethods.UnregisterHotKey(this.Handle, 5);
-            NativeMethods.RegisterHotKey(this.Handle, 1, 6, (int)REAL_Shuffle_Player.Properties.Settings.Default.NextGlobalHotkey);
-            NativeMethods.RegisterHotKey(this.Handle, 2, 6, (int)REAL_Shuffle_Player.Properties.Settings.Default.PreviousGlobalHotkey);
-            NativeMethods.RegisterHotKey(this.Handle, 3, 6, (int)REAL_Shuffle_Player.Properties.Settings.Default.PauseGlobalHotkey);
-            NativeMethods.RegisterHotKey(this.Handle, 4, 6, (int)REAL_Shuffle_Player.Properties.Settings.Default.ChangePlaylistGlobalHotkey);
-            NativeMethods.RegisterHotKey(this.Handle, 5, 6, (int)REAL_Shuffle_Player.Properties.Settings.Default.FavoritesGlobalHotkey);
+            NativeMethods.RegisterHotKey(this.Handle, 1, MOD_CONTROL + MOD_SHIFT, (int)REAL_Shuffle_Player.Properties.Settings.Default.NextGlobalHotkey);
+            NativeMethods.RegisterHotKey(this.Handle, 2, MOD_CONTROL + MOD_SHIFT, (int)REAL_Shuffle_Player.Properties.Settings.Default.PreviousGlobalHotkey);
+            NativeMethods.RegisterHotKey(this.Handle, 3, MOD_CONTROL + MOD_SHIFT, (int)REAL_Shuffle_Player.Properties.Settings.Default.PauseGlobalHotkey);
+            NativeMethods.RegisterHotKey(this.Handle, 4, MOD_CONTROL + MOD_SHIFT, (int)REAL_Shuffle_Player.Properties.Settings.Default.ChangePlaylistGlobalHotkey);
+            NativeMethods.RegisterHotKey(this.Handle, 5, MOD_CONTROL + MOD_SHIFT, (int)REAL_Shuffle_Player.Properties.Settings.Default.FavoritesGlobalHotkey);
         }
         /// <summary>
         /// Parses the stored comma-separated column list, for example "0,1,5". Any entry that can't
@@ -135,9 +135,7 @@ namespace REAL_Shuffle_Player
             albumToolStripMenuItem.Checked = false;
             pfadToolStripMenuItem.Checked = false;
 
-            int[] searchI = this.searchIndices();
-
-            foreach (int id in searchI)
+            foreach (int id in this.searchIndices())
             {
                 if (id == 0)
                 {
@@ -193,23 +191,23 @@ namespace REAL_Shuffle_Player
 
             List<int> searchList = new List<int>();
 
-            foreach (ToolStripMenuItem searchtsMNuItem in sucheToolStripMenuItem.DropDownItems)
+            foreach (ToolStripMenuItem searchItem in sucheToolStripMenuItem.DropDownItems)
             {
-                if (searchtsMNuItem.Checked)
+                if (searchItem.Checked)
                 {
-                    if (searchtsMNuItem == künstlerToolStripMenuItem)
+                    if (searchItem == künstlerToolStripMenuItem)
                     {
                         searchList.Add(1);
                     }
-                    else if (searchtsMNuItem == titelToolStripMenuItem)
+                    else if (searchItem == titelToolStripMenuItem)
                     {
                         searchList.Add(0);
                     }
-                    else if (searchtsMNuItem == pfadToolStripMenuItem)
+                    else if (searchItem == pfadToolStripMenuItem)
                     {
                         searchList.Add(5);
                     }
-                    else if (searchtsMNuItem == albumToolStripMenuItem)
+                    else if (searchItem == albumToolStripMenuItem)
                     {
                         searchList.Add(3);
                     }
@@ -483,17 +481,17 @@ namespace REAL_Shuffle_Player
             td4.InstructionText = Properties.Resources.Entscheiden_Sie;
             td4.Icon = TaskDialogStandardIcon.Information;
             td4.Caption = "REAL Shuffle Player";
-            TaskDialogCommandLink CommandLinkdel = new TaskDialogCommandLink("deletePlaylistFromDisk", Properties.Resources.WiedergabelisteVonDerFestplatteLöschen, Properties.Resources.IhrePlaylistVonIhrerFestplatteEntfernt);
-            TaskDialogCommandLink CommandLinkRec = new TaskDialogCommandLink("clearList", Properties.Resources.WiedergabelisteLeeren, Properties.Resources.DerInhaltIhrerWiedergabelisteWirdEntfernt);
-            TaskDialogCommandLink CommandLinkSkip = new TaskDialogCommandLink("removeCurrent", Properties.Resources.AktuellAbgespieltenTitelEntfernen, Properties.Resources.DerAktuellAbgespielteTitelWirdEntfernt);
-            TaskDialogCommandLink CommandLinkDelete = new TaskDialogCommandLink("titel", Properties.Resources.AktuellAbgespieltenTitelVonDerFestplatteLöschen, Properties.Resources.DerAktuellAbgespielteTitelWirdVonDerFestplatteGelöscht);
+            TaskDialogCommandLink CommandLinkDeletePlaylist = new TaskDialogCommandLink("deletePlaylistFromDisk", Properties.Resources.WiedergabelisteVonDerFestplatteLöschen, Properties.Resources.IhrePlaylistVonIhrerFestplatteEntfernt);
+            TaskDialogCommandLink CommandLinkClearList = new TaskDialogCommandLink("clearList", Properties.Resources.WiedergabelisteLeeren, Properties.Resources.DerInhaltIhrerWiedergabelisteWirdEntfernt);
+            TaskDialogCommandLink CommandLinkRemoveCurrent = new TaskDialogCommandLink("removeCurrent", Properties.Resources.AktuellAbgespieltenTitelEntfernen, Properties.Resources.DerAktuellAbgespielteTitelWirdEntfernt);
+            TaskDialogCommandLink CommandLinkDeleteCurrent = new TaskDialogCommandLink("titel", Properties.Resources.AktuellAbgespieltenTitelVonDerFestplatteLöschen, Properties.Resources.DerAktuellAbgespielteTitelWirdVonDerFestplatteGelöscht);
             TaskDialogCommandLink CommandLinkRemoveSelection = new TaskDialogCommandLink("removeSelected", Properties.Resources.MarkierteLiederAusDerPlaylistEntfernen, Properties.Resources.AlleMarkiertenLiederWerdenAusDerPlaylistEntferntTippSieKönnenAuchDieENTFTasteBenutzen);
             TaskDialogCommandLink CommandLinkDeleteSelection = new TaskDialogCommandLink("deleteSelected", Properties.Resources.MarkierteLiederVonDerFestplatteLöschen2, Properties.Resources.AlleMarkiertenLiederWerdenVonDerFestplatteGelöscht);
             TaskDialogCommandLink CommandLinkremoveFolderPlaylist = new TaskDialogCommandLink("removeFolderPlaylist", Properties.Resources.OrdnerPlaylistEntfernen, Properties.Resources.IhreOrdnerPlaylistWirdEntfernt);
-            CommandLinkdel.Click += new EventHandler(deletePlaylist_Click);
-            CommandLinkRec.Click += new EventHandler(clearList_Click);
-            CommandLinkSkip.Click += new EventHandler(removeActiveTrack_Click);
-            CommandLinkDelete.Click += new EventHandler(deleteCurrentTD_Click);
+            CommandLinkDeletePlaylist.Click += new EventHandler(deletePlaylist_Click);
+            CommandLinkClearList.Click += new EventHandler(clearList_Click);
+            CommandLinkRemoveCurrent.Click += new EventHandler(removeActiveTrack_Click);
+            CommandLinkDeleteCurrent.Click += new EventHandler(deleteCurrentTD_Click);
             CommandLinkRemoveSelection.Click += new EventHandler(removeSelected_Click);
             CommandLinkDeleteSelection.Click += new EventHandler(deleteSelectedTD_Click);
             CommandLinkremoveFolderPlaylist.Click += new EventHandler(removeFolderPlaylistTD_Click);
@@ -504,7 +502,7 @@ namespace REAL_Shuffle_Player
             if (Directory.Exists(comboBox1.SelectedItem.ToString()))
             {
                 td4.Controls.Add(CommandLinkremoveFolderPlaylist);
-                td4.Controls.Add(CommandLinkDelete);
+                td4.Controls.Add(CommandLinkDeleteCurrent);
 
                 if (listBox1.SelectedItems.Count != 0 || listBox2.SelectedItems.Count != 0)
                 {
@@ -515,9 +513,9 @@ namespace REAL_Shuffle_Player
             {
                 if (comboBox1.SelectedIndex == 0)
                 {
-                    td4.Controls.Add(CommandLinkRec);
-                    td4.Controls.Add(CommandLinkSkip);
-                    td4.Controls.Add(CommandLinkDelete);
+                    td4.Controls.Add(CommandLinkClearList);
+                    td4.Controls.Add(CommandLinkRemoveCurrent);
+                    td4.Controls.Add(CommandLinkDeleteCurrent);
 
                     if (listBox1.SelectedItems.Count != 0 || listBox2.SelectedItems.Count != 0)
                     {
@@ -529,11 +527,11 @@ namespace REAL_Shuffle_Player
                 {
                     if (comboBox1.SelectedItem.ToString() != Properties.Resources.Favoriten)
                     {
-                        td4.Controls.Add(CommandLinkdel);
+                        td4.Controls.Add(CommandLinkDeletePlaylist);
                     }
-                    td4.Controls.Add(CommandLinkRec);
-                    td4.Controls.Add(CommandLinkSkip);
-                    td4.Controls.Add(CommandLinkDelete);
+                    td4.Controls.Add(CommandLinkClearList);
+                    td4.Controls.Add(CommandLinkRemoveCurrent);
+                    td4.Controls.Add(CommandLinkDeleteCurrent);
 
                     if (listBox1.SelectedItems.Count != 0 || listBox2.SelectedItems.Count != 0)
                     {
@@ -687,8 +685,7 @@ namespace REAL_Shuffle_Player
         /// </summary>
         private string pathtosave(string path)
         {
-            string returnString = path;
-            returnString = path.Replace(":", "=");
+            string returnString = path.Replace(":", "=");
             returnString = returnString.Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "§");
             return returnString;
         }

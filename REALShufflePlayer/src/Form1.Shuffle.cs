@@ -57,34 +57,34 @@ namespace REAL_Shuffle_Player
                     // Capture the current song before the lists are rebuilt: its column 5 text,
                     // position and play state. restoreState puts it back afterwards. With no
                     // active song an empty restore is passed.
-                    restore rest3 = new restore(null, 0f, false);
+                    restore state = new restore(null, 0f, false);
                     if (activeItem.Item != null)
                     {
-                        rest3 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                        state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                     }
                     // Index 0 list: every song in played is taken out of listBox1 and listBox2 is
                     // refilled with exactly those songs, so listBox1 keeps only the unplayed ones.
                     listBox1.BeginUpdate();
-                    foreach (BetterListViewItem items in played)
+                    foreach (BetterListViewItem item in played)
                     {
-                        listBox1.Items.Remove(items);
+                        listBox1.Items.Remove(item);
                     }
                     listBox1.EndUpdate();
                     listBox2.BeginUpdate();
                     listBox2.Items.Clear();
-                    foreach (BetterListViewItem items in played)
+                    foreach (BetterListViewItem item in played)
                     {
-                        listBox2.Items.Add(items);
+                        listBox2.Items.Add(item);
                     }
                     listBox2.EndUpdate();
-                    restoreState(rest3, false, false);
+                    restoreState(state, false, false);
                 }
                 else if (Directory.Exists(comboBox1.SelectedItem.ToString()))
                 {
-                    restore rest3 = new restore(null, 0f, false);
+                    restore state = new restore(null, 0f, false);
                     if (activeItem.Item != null)
                     {
-                        rest3 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                        state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                     }
                     // Save while the current lists still exist, because clearAndReset empties
                     // them. The new flag is stored before loadDirectory rebuilds the list.
@@ -93,14 +93,14 @@ namespace REAL_Shuffle_Player
                     Settings.Default.Save();
                     clearAndReset();
                     loadDirectory(comboBox1.SelectedItem.ToString());
-                    restoreState(rest3, false, false);
+                    restoreState(state, false, false);
                 }
                 else
                 {
-                    restore rest3 = new restore(null, 0f, false);
+                    restore state = new restore(null, 0f, false);
                     if (activeItem.Item != null)
                     {
-                        rest3 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                        state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                     }
                     // Same order as the folder case: save, store the flag, clear, then load the
                     // playlist under its name.
@@ -109,7 +109,7 @@ namespace REAL_Shuffle_Player
                     Settings.Default.Save();
                     clearAndReset();
                     loadplaylists(comboBox1.SelectedItem.ToString());
-                    restoreState(rest3, false, false);
+                    restoreState(state, false, false);
                 }
             }
             else
@@ -122,30 +122,30 @@ namespace REAL_Shuffle_Player
                     Settings.Default.Save();
                     // Everything in listBox2 is appended to played, then all of played goes back
                     // into listBox1. played itself is kept.
-                    foreach (BetterListViewItem items in listBox2.Items)
+                    foreach (BetterListViewItem item in listBox2.Items)
                     {
-                        played.Add(items);
+                        played.Add(item);
                     }
-                    restore rest4 = new restore(null, 0f, false);
+                    restore state = new restore(null, 0f, false);
                     if (activeItem.Item != null)
                     {
-                        rest4 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                        state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                     }
                     listBox2.Items.Clear();
                     listBox1.BeginUpdate();
-                    foreach (BetterListViewItem itemsz in played)
+                    foreach (BetterListViewItem item in played)
                     {
-                        listBox1.Items.Add(itemsz);
+                        listBox1.Items.Add(item);
                     }
                     listBox1.EndUpdate();
-                    restoreState(rest4, false, false);
+                    restoreState(state, false, false);
                 }
                 else if (Directory.Exists(comboBox1.SelectedItem.ToString()))
                 {
-                    restore rest4 = new restore(null, 0f, false);
+                    restore state = new restore(null, 0f, false);
                     if (activeItem.Item != null)
                     {
-                        rest4 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                        state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                     }
                     savePlayedForFolderSync(comboBox1.SelectedItem.ToString());
                     Settings.Default.ishuffle = false;
@@ -156,14 +156,14 @@ namespace REAL_Shuffle_Player
                     listBox2.Items.Clear();
                     // Played songs go to the end, behind the songs not yet played.
                     listBox1.Items.InsertRange(listBox1.Items.Count, moved);
-                    restoreState(rest4, false, false);
+                    restoreState(state, false, false);
                 }
                 else
                 {
-                    restore rest4 = new restore(null, 0f, false);
+                    restore state = new restore(null, 0f, false);
                     if (activeItem.Item != null)
                     {
-                        rest4 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                        state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                     }
                     saveplaylists(comboBox1.SelectedItem.ToString());
                     Settings.Default.ishuffle = false;
@@ -171,7 +171,7 @@ namespace REAL_Shuffle_Player
                     BetterListViewItemCollection moved = (BetterListViewItemCollection)listBox2.Items.Clone();
                     listBox2.Items.Clear();
                     listBox1.Items.InsertRange(listBox1.Items.Count, moved);
-                    restoreState(rest4, false, false);
+                    restoreState(state, false, false);
                 }
             }
             normalansicht();
@@ -222,53 +222,53 @@ namespace REAL_Shuffle_Player
                     {
                         Settings.Default.shuffle = true;
                         Settings.Default.Save();
-                        restore rest3 = new restore(null, 0f, false);
+                        restore state = new restore(null, 0f, false);
                         if (activeItem.Item != null)
                         {
-                            rest3 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                            state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                         }
                         listBox1.BeginUpdate();
-                        foreach (BetterListViewItem items in played)
+                        foreach (BetterListViewItem item in played)
                         {
-                            listBox1.Items.Remove(items);
+                            listBox1.Items.Remove(item);
                         }
                         listBox1.EndUpdate();
                         listBox2.BeginUpdate();
                         listBox2.Items.Clear();
-                        foreach (BetterListViewItem items in played)
+                        foreach (BetterListViewItem item in played)
                         {
-                            listBox2.Items.Add(items);
+                            listBox2.Items.Add(item);
                         }
                         listBox2.EndUpdate();
-                        restoreState(rest3, false, false);
+                        restoreState(state, false, false);
                     }
                     else if (Directory.Exists(comboBox1.SelectedItem.ToString()))
                     {
-                        restore rest3 = new restore(null, 0f, false);
+                        restore state = new restore(null, 0f, false);
                         if (activeItem.Item != null)
                         {
-                            rest3 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                            state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                         }
                         savePlayedForFolderSync(comboBox1.SelectedItem.ToString());
                         Settings.Default.shuffle = true;
                         Settings.Default.Save();
                         clearAndReset();
                         loadDirectory(comboBox1.SelectedItem.ToString());
-                        restoreState(rest3, false, false);
+                        restoreState(state, false, false);
                     }
                     else
                     {
-                        restore rest3 = new restore(null, 0f, false);
+                        restore state = new restore(null, 0f, false);
                         if (activeItem.Item != null)
                         {
-                            rest3 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                            state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                         }
                         saveplaylists(comboBox1.SelectedItem.ToString());
                         Settings.Default.shuffle = true;
                         Settings.Default.Save();
                         clearAndReset();
                         loadplaylists(comboBox1.SelectedItem.ToString());
-                        restoreState(rest3, false, false);
+                        restoreState(state, false, false);
                     }
                 }
                 else
@@ -291,30 +291,30 @@ namespace REAL_Shuffle_Player
                     {
                         Settings.Default.shuffle = false;
                         Settings.Default.Save();
-                        foreach (BetterListViewItem items in listBox2.Items)
+                        foreach (BetterListViewItem item in listBox2.Items)
                         {
-                            played.Add(items);
+                            played.Add(item);
                         }
-                        restore rest4 = new restore(null, 0f, false);
+                        restore state = new restore(null, 0f, false);
                         if (activeItem.Item != null)
                         {
-                            rest4 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                            state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                         }
                         listBox2.Items.Clear();
                         listBox1.BeginUpdate();
-                        foreach (BetterListViewItem items in played)
+                        foreach (BetterListViewItem item in played)
                         {
-                            listBox1.Items.Add(items);
+                            listBox1.Items.Add(item);
                         }
                         listBox1.EndUpdate();
-                        restoreState(rest4, false, false);
+                        restoreState(state, false, false);
                     }
                     else if (Directory.Exists(comboBox1.SelectedItem.ToString()))
                     {
-                        restore rest4 = new restore(null, 0f, false);
+                        restore state = new restore(null, 0f, false);
                         if (activeItem.Item != null)
                         {
-                            rest4 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                            state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                         }
                         savePlayedForFolderSync(comboBox1.SelectedItem.ToString());
                         Settings.Default.shuffle = false;
@@ -322,14 +322,14 @@ namespace REAL_Shuffle_Player
                         BetterListViewItemCollection moved = (BetterListViewItemCollection)listBox2.Items.Clone();
                         listBox2.Items.Clear();
                         listBox1.Items.InsertRange(listBox1.Items.Count, moved);
-                        restoreState(rest4, false, false);
+                        restoreState(state, false, false);
                     }
                     else
                     {
-                        restore rest4 = new restore(null, 0f, false);
+                        restore state = new restore(null, 0f, false);
                         if (activeItem.Item != null)
                         {
-                            rest4 = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
+                            state = new restore(activeItem.Item.SubItems[5].Text, playerOne.Position, playerOne.IsPlaying);
                         }
                         saveplaylists(comboBox1.SelectedItem.ToString());
                         Settings.Default.shuffle = false;
@@ -337,7 +337,7 @@ namespace REAL_Shuffle_Player
                         BetterListViewItemCollection moved = (BetterListViewItemCollection)listBox2.Items.Clone();
                         listBox2.Items.Clear();
                         listBox1.Items.InsertRange(listBox1.Items.Count, moved);
-                        restoreState(rest4, false, false);
+                        restoreState(state, false, false);
                     }
                 }
                 else
@@ -366,15 +366,15 @@ namespace REAL_Shuffle_Player
             }
 
 
-            bool bX = true;
-            int a = -1;
-            while (bX)
+            bool drawAgain = true;
+            int index = -1;
+            while (drawAgain)
             {
                 WebClient client = new WebClient();
-                string thing = string.Empty;
+                string drawn = string.Empty;
                 // random.org treats max as inclusive and Random.Next treats its upper bound as
                 // exclusive, so both paths give 0 to basis - 1. For basis 10 that is 0 to 9.
-                int helper = basis - 1;
+                int maxInclusive = basis - 1;
 
                 if (Settings.Default.realShuffle)
                 {
@@ -383,20 +383,18 @@ namespace REAL_Shuffle_Player
                         // With real shuffle on, each try is a blocking web request that holds the
                         // caller until the service answers or fails. Any exception falls back to
                         // System.Random.
-                        thing = client.DownloadString("http://www.random.org/integers/?num=1&min=0&max=" + helper.ToString() + "&col=1&base=10&format=plain&rnd=new");
+                        drawn = client.DownloadString("http://www.random.org/integers/?num=1&min=0&max=" + maxInclusive.ToString() + "&col=1&base=10&format=plain&rnd=new");
                     }
                     catch (Exception)
                     {
                         Random randomClass = new Random();
-                        int z = randomClass.Next(0, basis);
-                        thing = z.ToString();
+                        drawn = randomClass.Next(0, basis).ToString();
                     }
                 }
                 else
                 {
                     Random randomClass = new Random();
-                    int z = randomClass.Next(0, basis);
-                    thing = z.ToString();
+                    drawn = randomClass.Next(0, basis).ToString();
                 }
                 client.Dispose();
 
@@ -404,53 +402,53 @@ namespace REAL_Shuffle_Player
                 try
                 {
                     // A reply that is not a plain integer lands in the catch below.
-                    a = Convert.ToInt32(thing);
+                    index = Convert.ToInt32(drawn);
                 }
                 catch (Exception)
                 {
                     Random randomClass = new Random();
-                    thing = randomClass.Next(0, basis).ToString();
-                    a = Convert.ToInt32(thing);
+                    drawn = randomClass.Next(0, basis).ToString();
+                    index = Convert.ToInt32(drawn);
                 }
                 // With no active song the first usable draw is taken as is.
                 if (activeItem.Item != null)
                 {
                     // A result of -1 is not a usable index, so draw again.
-                    if (a == -1)
+                    if (index == -1)
                     {
-                        bX = true;
+                        drawAgain = true;
                     }
-                    else if (listBox1.Items[a].SubItems[5].Text == activeItem.Item.SubItems[5].Text)
+                    else if (listBox1.Items[index].SubItems[5].Text == activeItem.Item.SubItems[5].Text)
                     {
                         if (listBox1.Items.Count == 1 || listBox1.Items.Count == 0)
                         {
-                            bX = false;
+                            drawAgain = false;
                         }
                         else
                         {
-                            bX = true;
+                            drawAgain = true;
                         }
                     }
                     else
                     {
-                        bX = false;
+                        drawAgain = false;
                     }
                 }
                 else
                 {
-                    bX = false;
+                    drawAgain = false;
                 }
             }
 
             if (basis == 1)
             {
-                a = 0;
+                index = 0;
             }
 
-            return a;
+            return index;
         }
 
-        private void refreshRandomIfNeccesary()
+        private void refreshRandomIfNecessary()
         {
             // -5 marks that no index has been drawn yet.
             if (random == -5)
@@ -569,11 +567,11 @@ namespace REAL_Shuffle_Player
             this.focus = false;
             if (openFile.ShowDialog() == CommonFileDialogResult.Ok)
             {
-                foreach (string sDirList in openFile.FileNames)
+                foreach (string folderPath in openFile.FileNames)
                 {
                     // Each chosen folder path is passed to ProcessFile as a FileInfo, the same way
                     // as a single file.
-                    FileInfo file = new FileInfo(sDirList);
+                    FileInfo file = new FileInfo(folderPath);
                     this.listChanged = true;
                     this.ProcessFile(file);
                 }

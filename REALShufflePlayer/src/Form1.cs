@@ -52,10 +52,10 @@ namespace REAL_Shuffle_Player
     ContextMenuStrip menu;
     string previousPlaylistName = String.Empty;
     bool listChanged;
-    bool dialogclosed;
+    bool closeAfterDialog;
     bool lastactivewasminimize = true;
     bool lastactivewasmaximize;
-    FileInfo lisfi;
+    FileInfo receivedFile;
     string appData;
     TaskDialog td4;
     TaskDialog td7;
@@ -201,7 +201,7 @@ namespace REAL_Shuffle_Player
 
       comboBox1.MouseWheel += new MouseEventHandler(comboBox1_MouseWheel);
 
-      chooseVisualizerToolStripMenuItem.DropDown.Closing += new ToolStripDropDownClosingEventHandler(VisulizerDropDown_Closing);
+      chooseVisualizerToolStripMenuItem.DropDown.Closing += new ToolStripDropDownClosingEventHandler(VisualizerDropDown_Closing);
 
       sucheToolStripMenuItem.DropDown.Closing += new ToolStripDropDownClosingEventHandler(SucheDropDown_Closing);
 
@@ -287,22 +287,21 @@ namespace REAL_Shuffle_Player
 
       // NetSerializer must be initialised with every type it will handle before anything is
       // serialized or deserialized.
-      Type[] types = { typeof(REALShufflePlayerSong), typeof(REALShufflePlayerSongList) };
-      NetSerializer.Serializer.Initialize(types);
+      NetSerializer.Serializer.Initialize(new Type[] { typeof(REALShufflePlayerSong), typeof(REALShufflePlayerSongList) });
 
       // Taskbar button icons are read from the current theme's folder. A theme folder without
       // these .ico files makes the load throw here.
-      System.Drawing.Icon ico = new System.Drawing.Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-end.ico");
-      buttonNext = new Microsoft.WindowsAPICodePack.Taskbar.ThumbnailToolBarButton(ico, "Nächstes Lied");
+      System.Drawing.Icon nextIcon = new System.Drawing.Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-end.ico");
+      buttonNext = new Microsoft.WindowsAPICodePack.Taskbar.ThumbnailToolBarButton(nextIcon, "Nächstes Lied");
       buttonNext.Click += new EventHandler<Microsoft.WindowsAPICodePack.Taskbar.ThumbnailButtonClickedEventArgs>(buttonNext_Click);
 
-      System.Drawing.Icon ico2 = new System.Drawing.Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-begin.ico");
-      buttonPrevious = new Microsoft.WindowsAPICodePack.Taskbar.ThumbnailToolBarButton(ico2, "Vorheriges Lied");
+      System.Drawing.Icon previousIcon = new System.Drawing.Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-begin.ico");
+      buttonPrevious = new Microsoft.WindowsAPICodePack.Taskbar.ThumbnailToolBarButton(previousIcon, "Vorheriges Lied");
       buttonPrevious.Click += new EventHandler<Microsoft.WindowsAPICodePack.Taskbar.ThumbnailButtonClickedEventArgs>(buttonPrevious_Click);
 
-      System.Drawing.Icon ico3 = new System.Drawing.Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-play.ico");
-      System.Drawing.Icon ico4 = new System.Drawing.Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-pause.ico");
-      buttonPause = new Microsoft.WindowsAPICodePack.Taskbar.ThumbnailToolBarButton(ico3, "Abspielen");
+      System.Drawing.Icon playIcon = new System.Drawing.Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-play.ico");
+      System.Drawing.Icon pauseIcon = new System.Drawing.Icon(Application.StartupPath + "\\themes\\" + Properties.Settings.Default.Theme + "\\button-pause.ico");
+      buttonPause = new Microsoft.WindowsAPICodePack.Taskbar.ThumbnailToolBarButton(playIcon, "Abspielen");
       buttonPause.Click += new EventHandler<Microsoft.WindowsAPICodePack.Taskbar.ThumbnailButtonClickedEventArgs>(buttonPause_Click);
 
       muteBox.MouseWheel += new MouseEventHandler(MouseWheelHandler);
@@ -443,9 +442,7 @@ namespace REAL_Shuffle_Player
             replacedOrNot = file.Replace("\"", "\\");
           }
 
-          FileInfo fi = new FileInfo(replacedOrNot);
-
-          ProcessFile(fi);
+          ProcessFile(new FileInfo(replacedOrNot));
           listChanged = true;
         }
 
@@ -482,12 +479,11 @@ namespace REAL_Shuffle_Player
 
       // The executable path is rewritten on every start. Directory.Create does nothing when the
       // folder already exists.
-      FileInfo file2 = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\REAL Shuffle Player\\path.info");
-      file2.Directory.Create();
-      System.IO.File.WriteAllText(file2.FullName, Application.ExecutablePath);
+      FileInfo pathInfoFile = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\REAL Shuffle Player\\path.info");
+      pathInfoFile.Directory.Create();
+      System.IO.File.WriteAllText(pathInfoFile.FullName, Application.ExecutablePath);
 
-      DateTime d = DateTime.Now;
-      if (d.Day == 12 && DateTime.Now.Month == 5)
+      if (DateTime.Now.Day == 12 && DateTime.Now.Month == 5)
       {
         easteregg = true;
       }
@@ -496,10 +492,10 @@ namespace REAL_Shuffle_Player
 
     void Form1_FormClosing(object sender, FormClosingEventArgs e)
     {
-      // dialogclosed is set while the name dialog opened by a close is showing; its Cancel clears
+      // closeAfterDialog is set while the name dialog opened by a close is showing; its Cancel clears
       // it. A close in the meantime skips this whole block: no second unregister, no second
       // settings save, no second prompt.
-      if (!dialogclosed)
+      if (!closeAfterDialog)
       {
         NativeMethods.UnregisterHotKey(this.Handle, 1);
         NativeMethods.UnregisterHotKey(this.Handle, 2);
@@ -566,7 +562,7 @@ namespace REAL_Shuffle_Player
             dialog.textBox1.Text = Properties.Resources.Neue_Playlist;
             dialog.FormClosing -= new FormClosingEventHandler(dialog_FormClosing);
             dialog.FormClosing += new FormClosingEventHandler(dialog_FormClosing);
-            dialogclosed = true;
+            closeAfterDialog = true;
             e.Cancel = true;
             listChanged = false;
           }
@@ -587,7 +583,7 @@ namespace REAL_Shuffle_Player
     /// <summary>
     /// Keeps the visualizer list open after a click so several entries can be toggled in one go.
     /// </summary>
-    void VisulizerDropDown_Closing(object sender, ToolStripDropDownClosingEventArgs e)
+    void VisualizerDropDown_Closing(object sender, ToolStripDropDownClosingEventArgs e)
     {
       if (e.CloseReason == ToolStripDropDownCloseReason.ItemClicked)
       {
@@ -603,24 +599,24 @@ namespace REAL_Shuffle_Player
       {
         foreach (string dirName in Directory.GetDirectories(appData + "\\REAL Shuffle Player\\visualizer\\share\\RSPvisuals_player"))
         {
-          ToolStripMenuItem x = new ToolStripMenuItem(Path.GetFileName(dirName));
+          ToolStripMenuItem visualizerItem = new ToolStripMenuItem(Path.GetFileName(dirName));
 
           // The folder name prefix stores whether a visualizer is on. Enabled ones are placed at
           // the top and the rest are appended.
-          if (x.Text.Contains("[ON]"))
+          if (visualizerItem.Text.Contains("[ON]"))
           {
-            x.Checked = true;
-            x.Text = getAppropriateFolderName(true, false, x.Text);
-            chooseVisualizerToolStripMenuItem.DropDownItems.Insert(0, x);
+            visualizerItem.Checked = true;
+            visualizerItem.Text = getAppropriateFolderName(true, false, visualizerItem.Text);
+            chooseVisualizerToolStripMenuItem.DropDownItems.Insert(0, visualizerItem);
           }
           else
           {
-            x.Checked = false;
-            x.Text = getAppropriateFolderName(true, false, x.Text);
-            chooseVisualizerToolStripMenuItem.DropDownItems.Add(x);
+            visualizerItem.Checked = false;
+            visualizerItem.Text = getAppropriateFolderName(true, false, visualizerItem.Text);
+            chooseVisualizerToolStripMenuItem.DropDownItems.Add(visualizerItem);
           }
 
-          x.Click += new EventHandler(toolItem_Click);
+          visualizerItem.Click += new EventHandler(toolItem_Click);
         }
       }
     }
@@ -633,7 +629,7 @@ namespace REAL_Shuffle_Player
     void toolItem_Click(object sender, EventArgs e)
     {
       int anzahlAn = 0;
-      bool yep = false;
+      bool moreThanOneOn = false;
 
       foreach (ToolStripMenuItem item in chooseVisualizerToolStripMenuItem.DropDownItems)
       {
@@ -644,20 +640,20 @@ namespace REAL_Shuffle_Player
 
         if (anzahlAn > 1)
         {
-          yep = true;
+          moreThanOneOn = true;
           break;
         }
       }
 
-      ToolStripMenuItem myself = sender as ToolStripMenuItem;
+      ToolStripMenuItem clickedItem = sender as ToolStripMenuItem;
 
-      if (myself.Checked)
+      if (clickedItem.Checked)
       {
-        if (yep)
+        if (moreThanOneOn)
         {
-          myself.Checked = false;
-          Directory.Move(appData + "\\REAL Shuffle Player\\visualizer\\share\\RSPvisuals_player\\" + getAppropriateFolderName(false, true, myself.Text),
-            appData + "\\REAL Shuffle Player\\visualizer\\share\\RSPvisuals_player\\" + getAppropriateFolderName(false, false, myself.Text));
+          clickedItem.Checked = false;
+          Directory.Move(appData + "\\REAL Shuffle Player\\visualizer\\share\\RSPvisuals_player\\" + getAppropriateFolderName(false, true, clickedItem.Text),
+            appData + "\\REAL Shuffle Player\\visualizer\\share\\RSPvisuals_player\\" + getAppropriateFolderName(false, false, clickedItem.Text));
         }
         else
         {
@@ -666,22 +662,22 @@ namespace REAL_Shuffle_Player
       }
       else
       {
-        myself.Checked = true;
-        Directory.Move(appData + "\\REAL Shuffle Player\\visualizer\\share\\RSPvisuals_player\\" + getAppropriateFolderName(false, false, myself.Text),
-          appData + "\\REAL Shuffle Player\\visualizer\\share\\RSPvisuals_player\\" + getAppropriateFolderName(false, true, myself.Text));
+        clickedItem.Checked = true;
+        Directory.Move(appData + "\\REAL Shuffle Player\\visualizer\\share\\RSPvisuals_player\\" + getAppropriateFolderName(false, false, clickedItem.Text),
+          appData + "\\REAL Shuffle Player\\visualizer\\share\\RSPvisuals_player\\" + getAppropriateFolderName(false, true, clickedItem.Text));
       }
 
 
     }
 
     /// <summary>
-    /// With withoutExtension set, this strips the state prefix for display, so "[OFF]Bars" becomes
+    /// With withoutPrefix set, this strips the state prefix for display, so "[OFF]Bars" becomes
     /// "Bars". Otherwise it returns the name carrying the requested state: with on set, "[OFF]Bars"
     /// and "Bars" both become "[ON]Bars". The prefix is assumed to sit at the start of the name.
     /// </summary>
-    string getAppropriateFolderName(bool withoutExtension, bool on, string name)
+    string getAppropriateFolderName(bool withoutPrefix, bool on, string name)
     {
-      if (withoutExtension)
+      if (withoutPrefix)
       {
         if (name.Contains("[OFF]"))
         {

@@ -49,11 +49,11 @@ namespace REAL_Shuffle_Player
         }
 
         /// <summary>
-        /// With duplicate set, a song whose path is already in the list is not added again.
+        /// With skipDuplicates set, a song whose path is already in the list is not added again.
         /// </summary>
-        public void Add(REALShufflePlayerSong song, bool duplicate)
+        public void Add(REALShufflePlayerSong song, bool skipDuplicates)
         {
-            if (duplicate && ContainsPath(song.path))
+            if (skipDuplicates && ContainsPath(song.path))
             {
                 return;
             }

@@ -30,7 +30,7 @@ namespace REAL_Shuffle_Player
 
             // Initiate the copy process and return immediately
             // Specify the callback procedure as the last parameter of the BeginInvoke call
-            IAsyncResult ar = fileCopierDelegate.BeginInvoke(sourceFile, destFile, 
+            fileCopierDelegate.BeginInvoke(sourceFile, destFile, 
                 new AsyncCallback(CallBackAfterFileCopied), null);
         }
 
@@ -64,8 +64,8 @@ namespace REAL_Shuffle_Player
     {
         private ComponentOwl.BetterListView.BetterListViewItem item;
 
-        public activeSong(ComponentOwl.BetterListView.BetterListViewItem a, bool listbox1){
-            Item = a;
+        public activeSong(ComponentOwl.BetterListView.BetterListViewItem item, bool listbox1){
+            Item = item;
             isListBox1 = listbox1;
         }
 
@@ -160,17 +160,17 @@ namespace REAL_Shuffle_Player
             if ((itemA != null) && (itemB != null))
             {
                 // Get the item values
-                int valA = Convert.ToInt32(((ComponentOwl.BetterListView.BetterListViewItem)itemA).SubItems[4].Text);
+                int valA = Convert.ToInt32(itemA.SubItems[4].Text);
                 // Column 4 must hold integer text in both items, or Convert.ToInt32 throws and the
                 // sort fails.
-                int valB = Convert.ToInt32(((ComponentOwl.BetterListView.BetterListViewItem)itemB).SubItems[4].Text);
+                int valB = Convert.ToInt32(itemB.SubItems[4].Text);
 
                 // These starting values are always overwritten by one of the two branches below.
                 int resA = 1, resB = 0;
 
                     // Sort them based on the column sort order
 
-                    if (((ComponentOwl.BetterListView.BetterListViewItem)itemA).ListView.Columns[4].SortOrder == ComponentOwl.BetterListView.BetterListViewSortOrder.Ascending)
+                    if (itemA.ListView.Columns[4].SortOrder == ComponentOwl.BetterListView.BetterListViewSortOrder.Ascending)
                     {
                         // Ascending: the smaller value gets 0 and the larger gets 1, so
                         // resA.CompareTo(resB) is -1 when A sorts first and 1 when it sorts after.
@@ -181,7 +181,7 @@ namespace REAL_Shuffle_Player
                     else
                     {
                         // Descending mirrors the ascending case. Here A=3 and B=7 gives resA 1 and
-                        // resB 0, so the result is 1 and the higher track number comes first.
+                        // resB 0, so the result is 1 and the higher number comes first.
                         resA = (valA > valB ? 0 : 1);
                         resB = (valA < valB ? 0 : 1);
                     }

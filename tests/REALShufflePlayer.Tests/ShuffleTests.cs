@@ -97,11 +97,11 @@ namespace REALShufflePlayer.Tests
                 Assert.Equal(0, player.Do(() => player.Call("GetRandom", 1)));
 
                 // A draw is kept while the list keeps its size, and made again when it changes.
-                player.Do(() => { player.Set("random", -5); player.Call("refreshRandomIfNeccesary"); });
+                player.Do(() => { player.Set("random", -5); player.Call("refreshRandomIfNecessary"); });
                 Assert.Equal(1, player.Get<int>("random"));
-                player.Do(() => { player.Set("random", 0); player.Set("randomBasis", 2); player.Call("refreshRandomIfNeccesary"); });
+                player.Do(() => { player.Set("random", 0); player.Set("randomBasis", 2); player.Call("refreshRandomIfNecessary"); });
                 Assert.Equal(0, player.Get<int>("random"));
-                player.Do(() => { player.Set("randomBasis", 5); player.Call("refreshRandomIfNeccesary"); });
+                player.Do(() => { player.Set("randomBasis", 5); player.Call("refreshRandomIfNecessary"); });
                 Assert.Equal(1, player.Get<int>("random"));
             }
         }
