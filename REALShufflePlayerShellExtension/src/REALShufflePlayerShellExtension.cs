@@ -28,7 +28,7 @@ namespace REALShufflePlayerShellExtension
     public class REALShufflePlayerShellExtension : SharpContextMenu
     {
         /// <summary>
-        /// Wraps each path when the command line is built in CountLines.
+        /// Wraps each path when the command line is built in PlaySelection.
         /// </summary>
         private const string quote = "\"";
 
@@ -43,7 +43,7 @@ namespace REALShufflePlayerShellExtension
         protected override bool CanShowMenu()
         {
             //There must be at least one item we can shuffle:            
-            Boolean found_nyt_file = false;            
+            Boolean foundSupportedItem = false;            
             // The menu appears as soon as any single selected item qualifies. The others may be of
             // any type, which is why the click handlers filter again or pass everything.
             foreach (string filePath in this.SelectedItemPaths)
@@ -56,119 +56,119 @@ namespace REALShufflePlayerShellExtension
                 // appear.
                 if (fi.Extension == ".mp3")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".aac")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".m4a")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".wav")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".ape")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".ogg")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".s3m")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".it")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".wave")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".ac3")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".aif")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".cda")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".dts")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".m4p")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".oga")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".opus")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".qc")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
 
                 if (fi.Extension == ".flac")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
                 if (fi.Extension == ".xspf")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
                 if (fi.Extension == ".m3u")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
                 // This case keeps the menu available for folders and extensionless files. A folder
@@ -176,12 +176,12 @@ namespace REALShufflePlayerShellExtension
                 // match.
                 if (fi.Extension == "")
                 {
-                    found_nyt_file = true;
+                    foundSupportedItem = true;
                     break;
                 }
             }
             
-            if (found_nyt_file)
+            if (foundSupportedItem)
             {
                 return true;
             }
@@ -242,11 +242,11 @@ namespace REALShufflePlayerShellExtension
             // The play item is added first and the add item second, which sets their order in the
             // menu.
             var menu = new ContextMenuStrip();
-            ToolStripMenuItem menuItem;
-            ToolStripMenuItem menuItem2; 
+            ToolStripMenuItem playItem;
+            ToolStripMenuItem addItem; 
             
             //  Create the item.
-            menuItem = new ToolStripMenuItem
+            playItem = new ToolStripMenuItem
             {
                 Text = playwithshuffle,                
                 Image = Properties.Resources.ContextMenuIcon,
@@ -254,7 +254,7 @@ namespace REALShufflePlayerShellExtension
 
             };
 
-            menuItem2 = new ToolStripMenuItem
+            addItem = new ToolStripMenuItem
             {
                 Text = addtoplaylist,
                 Image = Properties.Resources.ContextMenuIcon,
@@ -262,21 +262,21 @@ namespace REALShufflePlayerShellExtension
             };
 
             //  When we click, we'll play the files or add them to the playlist.
-            menuItem.Click += (sender, args) =>
+            playItem.Click += (sender, args) =>
             {
                 // Play starts the player or messages it on the play channel.
-                CountLines();
+                PlaySelection();
             };
 
-            menuItem2.Click += (sender, args) =>
+            addItem.Click += (sender, args) =>
             {
                 // Add always ensures the player runs and then messages it on the playlist channel.
-                CountLines2();
+                AddSelectionToPlaylist();
             };
 
             //  Add the item to the context menu.
-            menu.Items.Add(menuItem);
-            menu.Items.Add(menuItem2);
+            menu.Items.Add(playItem);
+            menu.Items.Add(addItem);
 
 
             //  Return the menu.
@@ -284,12 +284,11 @@ namespace REALShufflePlayerShellExtension
         }
 
 
-        private void CountLines2()
+        private void AddSelectionToPlaylist()
         {
             // The name is matched without ".exe" and must equal the player's executable name. Any
             // matching process counts as running.
-            Process[] Proc = Process.GetProcessesByName("REAL Shuffle Player");
-            if (Proc.Length == 0)
+            if (Process.GetProcessesByName("REAL Shuffle Player").Length == 0)
             {
                 ProcessStartInfo procinfo = new ProcessStartInfo();                
                 procinfo.FileName = this.getApplicationPath();
@@ -305,25 +304,24 @@ namespace REALShufflePlayerShellExtension
                 Thread.Sleep(3000);
                 // In this branch the selection always arrives as a message, never on the command
                 // line, so the player is started with no arguments.
-                XDMessagingClient client2 = new XDMessagingClient();
-                IXDBroadcaster broadcaster2 = client2.Broadcasters.GetBroadcasterForMode(XDTransportMode.HighPerformanceUI);
+                XDMessagingClient client = new XDMessagingClient();
+                IXDBroadcaster broadcaster = client.Broadcasters.GetBroadcasterForMode(XDTransportMode.HighPerformanceUI);
                 // "HIGchannel" is the add-to-playlist channel, and "HIGchannel3" is the play
                 // channel. Both names must match exactly what the player listens on.
-                broadcaster2.SendToChannel("HIGchannel", this.validFiles());
+                broadcaster.SendToChannel("HIGchannel", this.validFiles());
             }
             else //play message
             {
-                XDMessagingClient client2 = new XDMessagingClient();
-                IXDBroadcaster broadcaster2 = client2.Broadcasters.GetBroadcasterForMode(XDTransportMode.HighPerformanceUI);
-                broadcaster2.SendToChannel("HIGchannel", this.validFiles());
+                XDMessagingClient client = new XDMessagingClient();
+                IXDBroadcaster broadcaster = client.Broadcasters.GetBroadcasterForMode(XDTransportMode.HighPerformanceUI);
+                broadcaster.SendToChannel("HIGchannel", this.validFiles());
                 
             }
         }
 
-        private void CountLines()
+        private void PlaySelection()
         {
-            Process[] Proc = Process.GetProcessesByName("REAL Shuffle Player");
-            if (Proc.Length == 0)
+            if (Process.GetProcessesByName("REAL Shuffle Player").Length == 0)
             {
 
                 String files = "";

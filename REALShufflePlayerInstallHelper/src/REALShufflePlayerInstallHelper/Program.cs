@@ -72,9 +72,9 @@ namespace REALShufflePlayerInstallHelper
                     return false;
                 }
             }
-            catch (Exception x)
+            catch (Exception e)
             {
-                System.Console.WriteLine("Couldn't determine user account status:  " + x.Message);
+                System.Console.WriteLine("Couldn't determine user account status:  " + e.Message);
                 return false;
             }
 

@@ -52,12 +52,12 @@ namespace ServerManager
         /// </summary>
         public string GetSecurityStatus()
         {
-            AssemblyName fileTest = AssemblyName.GetAssemblyName(ServerPath);
+            AssemblyName assemblyName = AssemblyName.GetAssemblyName(ServerPath);
 
             //
             // getting the public key of the assembly
             //
-            byte[] publicKey = fileTest.GetPublicKey();
+            byte[] publicKey = assemblyName.GetPublicKey();
             // A null key and a zero-length key both count as unsigned.
             if (publicKey == null || publicKey.Length <= 0) return "Not Signed";
 
