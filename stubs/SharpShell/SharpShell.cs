@@ -62,9 +62,9 @@ namespace SharpShell.SharpContextMenu
         {
             get
             {
-                var guid = (GuidAttribute)Attribute.GetCustomAttribute(GetType(), typeof(GuidAttribute));
-                if (guid != null)
-                    return new Guid(guid.Value);
+                var guidAttribute = (GuidAttribute)Attribute.GetCustomAttribute(GetType(), typeof(GuidAttribute));
+                if (guidAttribute != null)
+                    return new Guid(guidAttribute.Value);
                 using (var md5 = MD5.Create())
                     return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(GetType().FullName)));
             }

@@ -70,23 +70,22 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                 y = AddLabel(f, Text, f.Font, Color.Black, x, y);
                 foreach (TaskDialogCommandLink link in Controls)
                 {
-                    TaskDialogCommandLink l = link;
                     Button b = new Button
                     {
-                        Name = l.Name,
-                        Text = l.Text + "\n" + l.Instruction,
+                        Name = link.Name,
+                        Text = link.Text + "\n" + link.Instruction,
                         TextAlign = ContentAlignment.MiddleLeft,
                         FlatStyle = FlatStyle.Flat,
                         Bounds = new Rectangle(x, y, W - x - 12, 48)
                     };
                     b.FlatAppearance.BorderColor = Color.LightSteelBlue;
-                    if (l.UseElevationIcon)
+                    if (link.UseElevationIcon)
                     {
                         b.Image = Picture(SystemIcons.Shield, 16);
                         b.ImageAlign = ContentAlignment.MiddleLeft;
                         b.TextImageRelation = TextImageRelation.ImageBeforeText;
                     }
-                    b.Click += delegate { l.RaiseClick(); };
+                    b.Click += delegate { link.RaiseClick(); };
                     f.Controls.Add(b);
                     y += 52;
                 }
@@ -119,10 +118,10 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                 {
                     bottom.Controls.Add(new Label { BorderStyle = BorderStyle.Fixed3D, Bounds = new Rectangle(0, by, W, 2) });
                     int fx = 12;
-                    Image fi = Picture(StandardIcon(FooterIcon), 16);
-                    if (fi != null)
+                    Image footerImage = Picture(StandardIcon(FooterIcon), 16);
+                    if (footerImage != null)
                     {
-                        bottom.Controls.Add(new PictureBox { Image = fi, Bounds = new Rectangle(12, by + 10, 16, 16) });
+                        bottom.Controls.Add(new PictureBox { Image = footerImage, Bounds = new Rectangle(12, by + 10, 16, 16) });
                         fx = 34;
                     }
                     by = AddLabel(bottom, FooterText, f.Font, Color.Black, fx, by + 10);
