@@ -417,7 +417,8 @@ namespace REALShufflePlayer.Tests
                 return;
             Do(() => Set("listChanged", false));
             Post(() => Form.Close());
-            if (!ui.Join(10000))
+            // A window already gone has no dialog to answer; its thread may still be ending.
+            if (!ui.Join(10000) && Form.IsHandleCreated)
             {
                 Click("REAL Shuffle Player", "No");
                 ui.Join(10000);
