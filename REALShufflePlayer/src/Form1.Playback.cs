@@ -103,8 +103,9 @@ namespace REAL_Shuffle_Player
                     if (hasPrevious)
                     {
                         Activate(previousItem, listBox1, true,false);
-                        // Activate has just appended previousItem again. Dropping the last two entries makes previousItem the
-                        // last one and takes out the track left behind, so presses keep stepping back.
+                        // Activate has just appended previousItem again. Dropping the last two entries
+                        // makes previousItem the last one and takes out the track left behind, so presses
+                        // keep stepping back.
                         previousItems.RemoveRange(previousItems.Count - 2, 2);
                     }
                 }
