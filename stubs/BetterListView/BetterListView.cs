@@ -164,6 +164,13 @@ namespace ComponentOwl.BetterListView
             EndUpdate();
         }
 
+        // Mono's ListView activates on every double-click; only a double-clicked (selected) item is.
+        protected override void OnItemActivate(EventArgs e)
+        {
+            if (base.SelectedItems.Count > 0)
+                base.OnItemActivate(e);
+        }
+
         protected override void OnColumnWidthChanged(ColumnWidthChangedEventArgs e)
         {
             base.OnColumnWidthChanged(e);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ComponentOwl.BetterListView;
 using Xunit;
@@ -50,6 +51,16 @@ namespace REALShufflePlayer.Tests
 
                 player.Do(() => ((ListView)player.Get<BetterListView>("listBox1")).Items[2].Selected = true);
                 player.Raise("listBox1_ItemActivate");
+                Assert.Equal(Path.Combine(music, "b.flac"), player.Playing);
+
+                // A double-click on the empty space below the rows selects and activates nothing.
+                player.Do(() =>
+                {
+                    ListView view = player.Get<BetterListView>("listBox1");
+                    view.SelectedIndices.Clear();
+                    object rows = typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rows, new object[] { EventArgs.Empty });
+                });
                 Assert.Equal(Path.Combine(music, "b.flac"), player.Playing);
 
                 // A song whose file is gone is dropped and the one after it plays.
