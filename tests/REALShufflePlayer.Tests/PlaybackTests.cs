@@ -53,7 +53,7 @@ namespace REALShufflePlayer.Tests
                 player.Raise("listBox1_ItemActivate");
                 Assert.Equal(Path.Combine(music, "b.flac"), player.Playing);
 
-                // A double-click on the empty space below the rows selects and activates nothing.
+                // With nothing selected, a double-click on the empty space below the rows activates nothing.
                 player.Do(() =>
                 {
                     ListView view = player.Get<BetterListView>("listBox1");
